@@ -858,7 +858,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDistributionListObjectID",
                     pConnectionListObjectId);
                 listPairingOleDbCommand.CommandText =
-                    "DELETE FROM ListAssignments WHERE ConnectionServerName=@ConnectionServerName AND ConnectionDLObjectID=@ConnectionDistributionListObjectID";
+                    "DELETE FROM ListAssignments WHERE ServerName=@ConnectionServerName AND ConnectionDLObjectID=@ConnectionDistributionListObjectID";
 
                 try
                 {
@@ -962,7 +962,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDistributionListObjectID",
                     pConnectionListObjectId);
                 listPairingOleDbCommand.CommandText =
-                    "UPDATE ListAssignments SET SyncMode=@SyncMode, MemberType=@MemberType WHERE ConnectionServerName=@ConnectionServerName AND ConnectionDLObjectID=@ConnectionDistributionListObjectID";
+                    "UPDATE ListAssignments SET SyncMode=@SyncMode, MemberType=@MemberType WHERE ServerName=@ConnectionServerName AND ConnectionDLObjectID=@ConnectionDistributionListObjectID";
 
                 try
                 {
@@ -1018,7 +1018,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDistributionListObjectID",
                     pConnectionDistributionListObjectId);
                 listPairingOleDbCommand.CommandText =
-                    "SELECT COUNT(*) FROM ListAssignments WHERE ConnectionServerName=@ConnectionServerName AND ConnectionDLObjectID=@ConnectionDistributionListObjectID";
+                    "SELECT COUNT(*) FROM ListAssignments WHERE ServerName=@ConnectionServerName AND ConnectionDLObjectID=@ConnectionDistributionListObjectID";
 
                 try
                 {
@@ -1525,7 +1525,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 dcInfooleOleDbCommand.Parameters.AddWithValue("@ScheduleSetID", pCxnPDLName);
                 dcInfooleOleDbCommand.Parameters.AddWithValue("@ConnectionServerName", pConnectionServerName);
                 dcInfooleOleDbCommand.Parameters.AddWithValue("@ConnectionDLAlias", pConnectionDLAlias);
-                dcInfooleOleDbCommand.CommandText = "UPDATE ListAssignments Set ScheduleSetID = @ScheduleSetID WHERE ConnectionServerName=@ConnectionServerName AND ConnectionDLAlias=@ConnectionDLAlias";
+                dcInfooleOleDbCommand.CommandText = "UPDATE ListAssignments Set ScheduleSetID = @ScheduleSetID WHERE ServerName=@ConnectionServerName AND ConnectionDLAlias=@ConnectionDLAlias";
                 try
                 {
                     dcInfooleOleDbCommand.ExecuteNonQuery();
