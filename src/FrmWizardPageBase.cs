@@ -31,6 +31,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
         public FrmWizardPageBase()
         {
             InitializeComponent();
+            // Mono scales the page to its font after the last Resize; placing the shared items
+            // again on Load keeps the buttons inside the window.
+            this.Load += new System.EventHandler(this.frmWizardPageBase_Resize);
             //Needed so the form will repaint properly when the gradient is refreshed.
             this.SetStyle(System.Windows.Forms.ControlStyles.UserPaint |
                 System.Windows.Forms.ControlStyles.AllPaintingInWmPaint | System.Windows.Forms.ControlStyles.DoubleBuffer, true);

@@ -46,9 +46,6 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 labelTitle.Text = "Log into Connection and Select Action";
                 formPrev = null;
                 buttonPrevious.Enabled = false;
-                // Mono scales the form to its font after the last Resize, leaving the shared
-                // buttons below the window; placing them again here brings them back.
-                frmWizardPageBase_Resize(this, EventArgs.Empty);
                 SettingsAccessDatabaseFunctions.FillInDropDownConnectionServerList(comboConnectionServer);
                 // The most recently used server is offered first, with its saved login.
                 if (comboConnectionServer.Items.Count > 0 && comboConnectionServer.SelectedIndex < 0)
