@@ -61,7 +61,7 @@ namespace System.DirectoryServices.AccountManagement
 
         public void Dispose()
         {
-            _entry?.Dispose();
+            PrincipalContext.Close(_entry);
         }
 
         /// <summary>

@@ -74,15 +74,36 @@ namespace System.DirectoryServices.AccountManagement
         internal List<SearchResult> Search(string pRootDn, SearchScope pScope, string pFilter, params string[] pAttributes)
         {
             var list = new List<SearchResult>();
-            using (var root = Entry(pRootDn))
-            using (var searcher = new DirectorySearcher(root, pFilter, pAttributes, pScope))
+            var root = Entry(pRootDn);
+            var searcher = new DirectorySearcher(root, pFilter, pAttributes, pScope);
+            try
             {
                 foreach (SearchResult r in searcher.FindAll())
                 {
                     list.Add(r);
                 }
             }
+            finally
+            {
+                Close(searcher);
+                Close(root);
+            }
             return list;
+        }
+
+        /// <summary>
+        /// Disposes, ignoring the NullReferenceException that Mono's LDAP library now and then
+        /// throws while closing a connection whose work is done.
+        /// </summary>
+        internal static void Close(IDisposable pDisposable)
+        {
+            try
+            {
+                pDisposable?.Dispose();
+            }
+            catch (NullReferenceException)
+            {
+            }
         }
 
         /// <summary>
