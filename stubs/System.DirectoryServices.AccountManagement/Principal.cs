@@ -1,6 +1,6 @@
 // Stands in for Microsoft's System.DirectoryServices.AccountManagement (Principal, UserPrincipal, GroupPrincipal),
-// which Mono does not have. A principal found in the directory reads its attributes from a DirectoryEntry bound
-// with the context's login; a principal made with new GroupPrincipal(context) is a query-by-example filter whose
+// which Mono does not have. A principal found in the directory reads its attributes from a DirectoryEntry filled
+// through the context's connection; a principal made with new GroupPrincipal(context) is a query-by-example filter whose
 // set properties PrincipalSearcher turns into LDAP filter terms ("*" meaning "present").
 using System.Collections.Generic;
 
@@ -61,7 +61,7 @@ namespace System.DirectoryServices.AccountManagement
 
         public void Dispose()
         {
-            PrincipalContext.Close(_entry);
+            // the entry holds no connection (see PrincipalContext.Entry)
         }
 
         /// <summary>

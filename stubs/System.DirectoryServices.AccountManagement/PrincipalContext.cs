@@ -1,11 +1,13 @@
 // Stands in for Microsoft's System.DirectoryServices.AccountManagement (PrincipalContext, ContextType, IdentityType),
-// which Mono does not have; works over Mono's System.DirectoryServices against an LDAP server (slapd, stubs/ldap).
+// which Mono does not have; works over Mono's LDAP library (Novell.Directory.Ldap) against an LDAP server (slapd, stubs/ldap).
 // The server is "host[:port]" (port 389 when none is given). The login is either a full DN (it holds "=") or a
 // sAMAccountName / userPrincipalName (a "DOMAIN\" prefix is dropped), which is looked up anonymously among the
 // objectClass=user entries to find the DN to bind with. The base DN is the RootDSE's first namingContexts.
 // A bad login, an empty password or an unreachable server throws, as the constructor does against AD.
 using System.Collections.Generic;
+using System.Reflection;
 using System.Security.Authentication;
+using Novell.Directory.Ldap;
 
 namespace System.DirectoryServices.AccountManagement
 {
@@ -21,10 +23,16 @@ namespace System.DirectoryServices.AccountManagement
 
     public class PrincipalContext
     {
+        // One bound connection per server and login, kept for the process: Mono's LDAP library aborts a
+        // connection's reader thread when the connection is closed or finalized, which now and then
+        // crashes the runtime, so connections are reused rather than closed.
+        static readonly Dictionary<string, LdapConnection> Connections = new Dictionary<string, LdapConnection>();
+
         readonly string _server;
-        string _user;
-        string _password;
-        string _baseDn = "";
+        readonly string _user;
+        readonly string _password;
+        readonly LdapConnection _connection;
+        readonly string _baseDn;
 
         public PrincipalContext(ContextType contextType, string name, string userName, string password)
         {
@@ -33,7 +41,8 @@ namespace System.DirectoryServices.AccountManagement
             {
                 throw new AuthenticationException("Logon failure: unknown user name or bad password.");
             }
-            _baseDn = Search("", SearchScope.Base, "(objectClass=*)", "namingContexts")[0].Properties["namingContexts"][0].ToString();
+            LdapConnection anonymous = Connect(_server, "", "");
+            _baseDn = Search(anonymous, "", LdapConnection.SCOPE_BASE, "(objectClass=*)", "namingContexts")[0].getAttribute("namingContexts").StringValue;
 
             if (userName.Contains("="))
             {
@@ -43,11 +52,11 @@ namespace System.DirectoryServices.AccountManagement
             {
                 string login = userName.Substring(userName.IndexOf('\\') + 1);
                 // msuser's sAMAccountName and userPrincipalName have no equality rule, so they are compared here
-                foreach (SearchResult r in Search(_baseDn, SearchScope.Subtree, "(objectClass=user)", "entryDN", "sAMAccountName", "userPrincipalName"))
+                foreach (LdapEntry e in Search(anonymous, _baseDn, LdapConnection.SCOPE_SUB, "(objectClass=user)", "sAMAccountName", "userPrincipalName"))
                 {
-                    if (Matches(r, "sAMAccountName", login) || Matches(r, "userPrincipalName", login))
+                    if (Matches(e, "sAMAccountName", login) || Matches(e, "userPrincipalName", login))
                     {
-                        _user = r.Properties["entryDN"][0].ToString();
+                        _user = e.DN;
                     }
                 }
                 if (_user == null)
@@ -56,54 +65,69 @@ namespace System.DirectoryServices.AccountManagement
                 }
             }
             _password = password;
-            // the first search with the credentials binds, and throws on a bad password
-            Search(_baseDn, SearchScope.Base, "(objectClass=*)", "entryDN");
+            // binding throws on a bad password
+            _connection = Connect(_server, _user, _password);
         }
 
-        static bool Matches(SearchResult pResult, string pAttribute, string pValue)
+        static LdapConnection Connect(string pServer, string pDn, string pPassword)
         {
-            return pResult.Properties.Contains(pAttribute)
-                   && string.Equals(pResult.Properties[pAttribute][0].ToString(), pValue, StringComparison.OrdinalIgnoreCase);
-        }
-
-        internal DirectoryEntry Entry(string pDn)
-        {
-            return new DirectoryEntry("LDAP://" + _server + "/" + pDn, _user, _password);
-        }
-
-        internal List<SearchResult> Search(string pRootDn, SearchScope pScope, string pFilter, params string[] pAttributes)
-        {
-            var list = new List<SearchResult>();
-            var root = Entry(pRootDn);
-            var searcher = new DirectorySearcher(root, pFilter, pAttributes, pScope);
-            try
+            string key = pServer + "\n" + pDn + "\n" + pPassword;
+            lock (Connections)
             {
-                foreach (SearchResult r in searcher.FindAll())
+                LdapConnection connection;
+                if (Connections.TryGetValue(key, out connection) && connection.Connected)
                 {
-                    list.Add(r);
+                    return connection;
                 }
+                int colon = pServer.LastIndexOf(':');
+                connection = new LdapConnection();
+                connection.Connect(pServer.Substring(0, colon), int.Parse(pServer.Substring(colon + 1)));
+                if (pDn.Length > 0)
+                {
+                    connection.Bind(LdapConnection.Ldap_V3, pDn, pPassword);
+                }
+                Connections[key] = connection;
+                return connection;
             }
-            finally
-            {
-                Close(searcher);
-                Close(root);
-            }
-            return list;
+        }
+
+        static bool Matches(LdapEntry pEntry, string pAttribute, string pValue)
+        {
+            LdapAttribute attribute = pEntry.getAttribute(pAttribute);
+            return attribute != null && string.Equals(attribute.StringValue, pValue, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
-        /// Disposes, ignoring the NullReferenceException that Mono's LDAP library now and then
-        /// throws while closing a connection whose work is done.
+        /// A DirectoryEntry for the DN whose properties are already read, so it needs no connection of its own.
         /// </summary>
-        internal static void Close(IDisposable pDisposable)
+        internal DirectoryEntry Entry(string pDn)
         {
-            try
+            var entry = new DirectoryEntry("LDAP://" + _server + "/" + pDn, _user, _password);
+            var properties = (PropertyCollection)Activator.CreateInstance(typeof(PropertyCollection), true);
+            foreach (LdapEntry e in Search(_connection, pDn, LdapConnection.SCOPE_BASE, "(objectClass=*)"))
             {
-                pDisposable?.Dispose();
+                foreach (LdapAttribute attribute in e.getAttributeSet())
+                {
+                    properties[attribute.Name].AddRange(attribute.StringValueArray);
+                }
             }
-            catch (NullReferenceException)
+            typeof(DirectoryEntry).GetField("_Properties", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(entry, properties);
+            GC.SuppressFinalize(entry);
+            return entry;
+        }
+
+        static List<LdapEntry> Search(LdapConnection pConnection, string pRootDn, int pScope, string pFilter, params string[] pAttributes)
+        {
+            var list = new List<LdapEntry>();
+            lock (pConnection)
             {
+                LdapSearchResults results = pConnection.Search(pRootDn, pScope, pFilter, pAttributes.Length == 0 ? null : pAttributes, false);
+                while (results.hasMore())
+                {
+                    list.Add(results.next());
+                }
             }
+            return list;
         }
 
         /// <summary>
@@ -112,9 +136,9 @@ namespace System.DirectoryServices.AccountManagement
         internal List<string> FindDns(string pFilter)
         {
             var dns = new List<string>();
-            foreach (SearchResult r in Search(_baseDn, SearchScope.Subtree, pFilter, "entryDN"))
+            foreach (LdapEntry e in Search(_connection, _baseDn, LdapConnection.SCOPE_SUB, pFilter, "1.1"))
             {
-                dns.Add(r.Properties["entryDN"][0].ToString());
+                dns.Add(e.DN);
             }
             return dns;
         }
@@ -124,14 +148,14 @@ namespace System.DirectoryServices.AccountManagement
         /// </summary>
         internal string ClassOf(string pDn)
         {
-            foreach (SearchResult r in Search(_baseDn, SearchScope.Subtree, "(entryDN=" + Escape(pDn, true) + ")", "objectClass"))
+            foreach (LdapEntry e in Search(_connection, _baseDn, LdapConnection.SCOPE_SUB, "(entryDN=" + Escape(pDn, true) + ")", "objectClass"))
             {
-                foreach (object c in r.Properties["objectClass"])
+                foreach (string c in e.getAttribute("objectClass").StringValueArray)
                 {
-                    if (string.Equals(c.ToString(), "group", StringComparison.OrdinalIgnoreCase)
-                        || string.Equals(c.ToString(), "user", StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(c, "group", StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(c, "user", StringComparison.OrdinalIgnoreCase))
                     {
-                        return c.ToString().ToLowerInvariant();
+                        return c.ToLowerInvariant();
                     }
                 }
             }

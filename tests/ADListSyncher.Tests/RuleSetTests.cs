@@ -108,6 +108,7 @@ namespace ADListSyncher.Tests
         [Fact]
         public void NestedGroupsAndNestedListsAreFlattened()
         {
+            Assert.False(GlobalItems.AdFunctions.AttachToDc(TestEnvironment.Dc, TestEnvironment.DcLogin, "wrong"));
             // Sales holds jsmith, mjones and the group SalesNested with bbrown.
             Assert.True(GlobalItems.AdFunctions.AttachToDc(TestEnvironment.Dc, TestEnvironment.DcLogin, TestEnvironment.DcPassword));
             var adTask = GlobalItems.AdFunctions.GetGroupMembers(TestEnvironment.SalesGroupDn, true);

@@ -64,11 +64,15 @@ namespace ADListSyncher.Tests
                     run.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                     run.BeginOutputReadLine();
                     run.BeginErrorReadLine();
-                    bool exited = run.WaitForExit(240000);
-                    if (!exited) run.Kill();
-                    Assert.True(exited, "the silent run did not end by itself:\n" + output);
+                    if (!run.WaitForExit(240000))
+                    {
+                        run.Kill();
+                        lock (output) Assert.Fail("the silent run did not end by itself:\n" + output);
+                    }
+                    run.WaitForExit();
                 }
-                Assert.True(smtp.Done.Wait(10000), "no mail arrived:\n" + output);
+                if (!smtp.Done.Wait(10000))
+                    lock (output) Assert.Fail("no mail arrived:\n" + output);
 
                 Assert.Equal(SavedPairingJobTests.SalesMembers, TestEnvironment.Members(id));
                 string log = Directory.GetFiles(logDir, "ConnectionADListSyncher_*.log").Single(f => File.GetLastWriteTime(f) >= started && !f.EndsWith("_Summary.log"));
