@@ -102,69 +102,74 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             }
 
-            using (var dcInfooleOleDbCommand = new OleDbCommand())
+            try
             {
-                dcInfooleOleDbCommand.Connection = _accessOleConnection;
-                dcInfooleOleDbCommand.CommandType = CommandType.Text;
-                // OleDb binds parameters by position, not by name. This add order must match both
-                // the UPDATE text (SET columns, then DomainController in WHERE) and the INSERT
-                // column list. The two happen to share the same order.
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@WindowsLoginName", Environment.UserName);
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@Login", pDcLogin);
-                // Only the encrypted form of the password is stored.
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@PWHash",
-                    Calranex.Utility.SettingsAccessDatabaseFunctions.Encrypt(pDcPassword));
-                // The time is stored as a culture-formatted "g" string. The ORDER BY
-                // LastConnectTime in FillInDropDownDcServerList therefore sorts on whatever type
-                // the column holds.
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@LastConnectTime", DateTime.Now.ToString("g"));
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@CxNServerName", pConnectionServerName);
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@DomainController", pDomainControllerName);
-
-                // The match is on DomainController alone, so one row exists per domain controller
-                // regardless of the Connection server.
-                if (DoesDcServerExistInSettingDatabase(pDomainControllerName))
+                using (var dcInfooleOleDbCommand = new OleDbCommand())
                 {
-                    dcInfooleOleDbCommand.CommandText =
-                        "UPDATE DCSERVERS Set WindowsLoginName = @WindowsLoginName, Login = @Login, PWHash = @PWHash, LastConnectTime = @LastConnectTime, CxNServerName = @CxNServerName WHERE DomainController = @DomainController";
-                    try
-                    {
-                        dcInfooleOleDbCommand.ExecuteNonQuery();
-                    }
-                    catch (Exception exception)
-                    {
-                        if (Debugger.IsAttached)
-                            Debugger.Break();
+                    dcInfooleOleDbCommand.Connection = _accessOleConnection;
+                    dcInfooleOleDbCommand.CommandType = CommandType.Text;
+                    // OleDb binds parameters by position, not by name. This add order must match both
+                    // the UPDATE text (SET columns, then DomainController in WHERE) and the INSERT
+                    // column list. The two happen to share the same order.
+                    dcInfooleOleDbCommand.Parameters.AddWithValue("@WindowsLoginName", Environment.UserName);
+                    dcInfooleOleDbCommand.Parameters.AddWithValue("@Login", pDcLogin);
+                    // Only the encrypted form of the password is stored.
+                    dcInfooleOleDbCommand.Parameters.AddWithValue("@PWHash",
+                        Calranex.Utility.SettingsAccessDatabaseFunctions.Encrypt(pDcPassword));
+                    // The time is stored as a culture-formatted "g" string. The ORDER BY
+                    // LastConnectTime in FillInDropDownDcServerList therefore sorts on whatever type
+                    // the column holds.
+                    dcInfooleOleDbCommand.Parameters.AddWithValue("@LastConnectTime", DateTime.Now.ToString("g"));
+                    dcInfooleOleDbCommand.Parameters.AddWithValue("@CxNServerName", pConnectionServerName);
+                    dcInfooleOleDbCommand.Parameters.AddWithValue("@DomainController", pDomainControllerName);
 
-                        Logger.Log(
-                            "Error updating Domain Controller information in AddDomainControllerLoginInfo on ExtendedAccessDatabatseFunctions:" +
-                            exception.Message,
-                            true, true,
-                            false, false,
-                            false, false, false);
-                    }
-                }
-                else
-                {
-                    dcInfooleOleDbCommand.CommandText =
-                        "INSERT INTO DCSERVERS (WindowsLoginName, Login, PWHash, LastConnectTime, CxNServerName, DomainController) VALUES (?,?,?,?,?,?)";
-                    try
+                    // The match is on DomainController alone, so one row exists per domain controller
+                    // regardless of the Connection server.
+                    if (DoesDcServerExistInSettingDatabase(pDomainControllerName))
                     {
-                        dcInfooleOleDbCommand.ExecuteNonQuery();
+                        dcInfooleOleDbCommand.CommandText =
+                            "UPDATE DCSERVERS Set WindowsLoginName = @WindowsLoginName, Login = @Login, PWHash = @PWHash, LastConnectTime = @LastConnectTime, CxNServerName = @CxNServerName WHERE DomainController = @DomainController";
+                        try
+                        {
+                            dcInfooleOleDbCommand.ExecuteNonQuery();
+                        }
+                        catch (Exception exception)
+                        {
+                            if (Debugger.IsAttached)
+                                Debugger.Break();
+
+                            Logger.Log(
+                                "Error updating Domain Controller information in AddDomainControllerLoginInfo on ExtendedAccessDatabatseFunctions:" +
+                                exception.Message,
+                                true, true,
+                                false, false,
+                                false, false, false);
+                        }
                     }
-                    catch (InvalidOperationException operationException)
+                    else
                     {
-                        Logger.Log(
-                            "Error adding new Domain Controller information in AddDomainControllerLoginInfo on ExtendedAccessDatabatseFunctions:" +
-                            operationException.Message,
-                            true, true,
-                            false, false,
-                            false, false, false);
+                        dcInfooleOleDbCommand.CommandText =
+                            "INSERT INTO DCSERVERS (WindowsLoginName, Login, PWHash, LastConnectTime, CxNServerName, DomainController) VALUES (?,?,?,?,?,?)";
+                        try
+                        {
+                            dcInfooleOleDbCommand.ExecuteNonQuery();
+                        }
+                        catch (InvalidOperationException operationException)
+                        {
+                            Logger.Log(
+                                "Error adding new Domain Controller information in AddDomainControllerLoginInfo on ExtendedAccessDatabatseFunctions:" +
+                                operationException.Message,
+                                true, true,
+                                false, false,
+                                false, false, false);
+                        }
                     }
                 }
             }
-
-            Monitor.Exit(LockObject);
+            finally
+            {
+                Monitor.Exit(LockObject);
+            }
         }
 
 
@@ -715,108 +720,113 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             }
 
-            using (var listPairingOleDbCommand = new OleDbCommand())
+            try
             {
-                listPairingOleDbCommand.Connection = _accessOleConnection;
-                listPairingOleDbCommand.CommandType = CommandType.Text;
-                listPairingOleDbCommand.Parameters.Clear();
-                // These eleven parameters are added in the INSERT column order, indexes 0 to 10:
-                // Alias, DisplayName, AdListDisplayName, DomainController, AdListDN, LastSyncTime,
-                // SyncMode, MemberType, ServerName, ConnectionDlObjectID, SSetID. OleDb ignores
-                // the names and binds by this order.
-                listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDLAlias", pConnectionDistributionListAlias);
-                listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDLDisplayName",
-                    pConnectionDistributionListDisplayName);
-                listPairingOleDbCommand.Parameters.AddWithValue("@AdListDisplayName", pAdListDisplayName);
-                listPairingOleDbCommand.Parameters.AddWithValue("@DomainController", pDomainControllerName);
-                listPairingOleDbCommand.Parameters.AddWithValue("@AdListDN", pAdListDn);
-                listPairingOleDbCommand.Parameters.AddWithValue("@LastSyncTime", DateTime.Now.ToString("g"));
-                // The enum values are passed as-is, and GetServerPairingInfo reads them back
-                // through Enum.Parse on the stored text.
-                listPairingOleDbCommand.Parameters.AddWithValue("@SyncMode", pSynchMode);
-                listPairingOleDbCommand.Parameters.AddWithValue("@MemberType", pMemberType);
-                listPairingOleDbCommand.Parameters.AddWithValue("@ServerName", pConnectionServerName);
-                listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDlObjectID",
-                    pConnectionDistribtuionListObjectId);
-                listPairingOleDbCommand.Parameters.AddWithValue("@SSetID", pSSetId);
+                using (var listPairingOleDbCommand = new OleDbCommand())
+                {
+                    listPairingOleDbCommand.Connection = _accessOleConnection;
+                    listPairingOleDbCommand.CommandType = CommandType.Text;
+                    listPairingOleDbCommand.Parameters.Clear();
+                    // These eleven parameters are added in the INSERT column order, indexes 0 to 10:
+                    // Alias, DisplayName, AdListDisplayName, DomainController, AdListDN, LastSyncTime,
+                    // SyncMode, MemberType, ServerName, ConnectionDlObjectID, SSetID. OleDb ignores
+                    // the names and binds by this order.
+                    listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDLAlias", pConnectionDistributionListAlias);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDLDisplayName",
+                        pConnectionDistributionListDisplayName);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@AdListDisplayName", pAdListDisplayName);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@DomainController", pDomainControllerName);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@AdListDN", pAdListDn);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@LastSyncTime", DateTime.Now.ToString("g"));
+                    // The enum values are passed as-is, and GetServerPairingInfo reads them back
+                    // through Enum.Parse on the stored text.
+                    listPairingOleDbCommand.Parameters.AddWithValue("@SyncMode", pSynchMode);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@MemberType", pMemberType);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@ServerName", pConnectionServerName);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDlObjectID",
+                        pConnectionDistribtuionListObjectId);
+                    listPairingOleDbCommand.Parameters.AddWithValue("@SSetID", pSSetId);
 
-                if (DoesListPairingExist(pConnectionServerName, pConnectionDistribtuionListObjectId))
-                {
-                    //positional parameters - schedule set id goes before the WHERE clause values
-                    var sSetIdParameter = listPairingOleDbCommand.Parameters["@SSetID"];
-                    listPairingOleDbCommand.Parameters.Remove(sSetIdParameter);
-                    // For example, removing SSetID from index 10 leaves ServerName at 8 and
-                    // ObjectID at 9. Inserting at 8 gives SSetID 8, ServerName 9, ObjectID 10,
-                    // which matches ScheduleSetID=? followed by the two WHERE placeholders.
-                    // Changing the SET list means recomputing this index.
-                    listPairingOleDbCommand.Parameters.Insert(8, sSetIdParameter);
-                    listPairingOleDbCommand.CommandText =
-                        "UPDATE ListAssignments Set " +
-                        "ConnectionDLAlias=?, " +
-                        "ConnectionDLDisplayName=?," +
-                        "AdListDisplayName=?, " +
-                        "DomainController=?, " +
-                        "AdListDN=?, " +
-                        "LastSyncTime=?, " +
-                        "SyncMode=?, " +
-                        "MemberType=?, " +
-                        "ScheduleSetID=?" +
-                        " WHERE " +
-                        "ServerName=? " +
-                        "AND ConnectionDlObjectID=?";
-                    try
+                    if (DoesListPairingExist(pConnectionServerName, pConnectionDistribtuionListObjectId))
                     {
-                        listPairingOleDbCommand.ExecuteNonQuery();
+                        //positional parameters - schedule set id goes before the WHERE clause values
+                        var sSetIdParameter = listPairingOleDbCommand.Parameters["@SSetID"];
+                        listPairingOleDbCommand.Parameters.Remove(sSetIdParameter);
+                        // For example, removing SSetID from index 10 leaves ServerName at 8 and
+                        // ObjectID at 9. Inserting at 8 gives SSetID 8, ServerName 9, ObjectID 10,
+                        // which matches ScheduleSetID=? followed by the two WHERE placeholders.
+                        // Changing the SET list means recomputing this index.
+                        listPairingOleDbCommand.Parameters.Insert(8, sSetIdParameter);
+                        listPairingOleDbCommand.CommandText =
+                            "UPDATE ListAssignments Set " +
+                            "ConnectionDLAlias=?, " +
+                            "ConnectionDLDisplayName=?," +
+                            "AdListDisplayName=?, " +
+                            "DomainController=?, " +
+                            "AdListDN=?, " +
+                            "LastSyncTime=?, " +
+                            "SyncMode=?, " +
+                            "MemberType=?, " +
+                            "ScheduleSetID=?" +
+                            " WHERE " +
+                            "ServerName=? " +
+                            "AND ConnectionDlObjectID=?";
+                        try
+                        {
+                            listPairingOleDbCommand.ExecuteNonQuery();
+                        }
+                        catch (Exception e)
+                        {
+                            if (Debugger.IsAttached)
+                                Debugger.Break();
+                            Logger.Log(
+                                "(error) updating existing list paring information in AddListPairingInfo on ExtendedAccessDatabaseFunctions.cs:" +
+                                e.Message,
+                                true, true,
+                                false, false,
+                                false, false, false);
+                        }
                     }
-                    catch (Exception e)
+                    else
                     {
-                        if (Debugger.IsAttached)
-                            Debugger.Break();
-                        Logger.Log(
-                            "(error) updating existing list paring information in AddListPairingInfo on ExtendedAccessDatabaseFunctions.cs:" +
-                            e.Message,
-                            true, true,
-                            false, false,
-                            false, false, false);
-                    }
-                }
-                else
-                {
-                    // The original parameter order already matches this column list, so no
-                    // reordering is needed for the insert.
-                    listPairingOleDbCommand.CommandText =
-                        "INSERT INTO ListAssignments (" +
-                        "ConnectionDLAlias," +
-                        "ConnectionDLDisplayName," +
-                        "AdListDisplayName," +
-                        "DomainController," +
-                        "AdListDN," +
-                        "LastSyncTime," +
-                        "SyncMode," +
-                        "MemberType," +
-                        "ServerName," +
-                        "ConnectionDlObjectID," +
-                        "ScheduleSetID" +
-                        ") VALUES (?,?,?,?,?,?,?,?,?,?,?)";
-                    try
-                    {
-                        listPairingOleDbCommand.ExecuteNonQuery();
-                    }
-                    catch (Exception e)
-                    {
-                        if (Debugger.IsAttached)
-                            Debugger.Break();
-                        Logger.Log(
-                            "(error) adding new list paring information in AddListPairingInfo on ExtendedAccessDatabaseFunctions.cs:" +
-                            e.Message,
-                            true, true,
-                            false, false,
-                            false, false, false);
+                        // The original parameter order already matches this column list, so no
+                        // reordering is needed for the insert.
+                        listPairingOleDbCommand.CommandText =
+                            "INSERT INTO ListAssignments (" +
+                            "ConnectionDLAlias," +
+                            "ConnectionDLDisplayName," +
+                            "AdListDisplayName," +
+                            "DomainController," +
+                            "AdListDN," +
+                            "LastSyncTime," +
+                            "SyncMode," +
+                            "MemberType," +
+                            "ServerName," +
+                            "ConnectionDlObjectID," +
+                            "ScheduleSetID" +
+                            ") VALUES (?,?,?,?,?,?,?,?,?,?,?)";
+                        try
+                        {
+                            listPairingOleDbCommand.ExecuteNonQuery();
+                        }
+                        catch (Exception e)
+                        {
+                            if (Debugger.IsAttached)
+                                Debugger.Break();
+                            Logger.Log(
+                                "(error) adding new list paring information in AddListPairingInfo on ExtendedAccessDatabaseFunctions.cs:" +
+                                e.Message,
+                                true, true,
+                                false, false,
+                                false, false, false);
+                        }
                     }
                 }
             }
-
-            Monitor.Exit(LockObject);
+            finally
+            {
+                Monitor.Exit(LockObject);
+            }
         }
 
         /// <summary>
@@ -1193,9 +1203,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return false;
             }
 
-            // The call is rejected only when both ids are below 1. One valid id is enough to
-            // proceed.
-            if (pSSetID < 1 && pDefaultSetID < 1)
+            // The call is rejected when either id is below 1, so pairings never move to an
+            // invalid set id.
+            if (pSSetID < 1 || pDefaultSetID < 1)
             {
                 Logger.ProcessError(
                     "Invalid parameter value passed for either schedule set ID or default set id into ResetScheduleSetID on ExtendedAccessDatabaseFunctions.cs",
@@ -1219,7 +1229,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
                 try
                 {
-                    listPairingOleDbCommand.ExecuteReader();
+                    listPairingOleDbCommand.ExecuteNonQuery();
                 }
                 catch (InvalidOperationException operationException)
                 {
@@ -1393,7 +1403,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
                             try
                             {
-                                listPairingOleDbCommand.ExecuteReader();
+                                listPairingOleDbCommand.ExecuteNonQuery();
                                 ret = true;
                             }
                             catch (InvalidOperationException operationException)
@@ -1462,7 +1472,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
                 try
                 {
-                    listPairingOleDbCommand.ExecuteReader();
+                    listPairingOleDbCommand.ExecuteNonQuery();
                     ret = true;
                 }
                 catch (InvalidOperationException operationException)
@@ -1791,55 +1801,23 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             }
 
-            using (var propertySetOleDbCommand = new OleDbCommand())
-            {
-                propertySetOleDbCommand.Connection = _accessOleConnection;
-                propertySetOleDbCommand.CommandType = CommandType.Text;
-                propertySetOleDbCommand.Parameters.AddWithValue("@ConnectionServerName", pConnectionServerName);
-                propertySetOleDbCommand.Parameters.AddWithValue("@ConnectionListObjectID",
-                    pConnectionListObjectId);
-                propertySetOleDbCommand.CommandText =
-                    "DELETE FROM UserSearchRules WHERE ConnectionServerName = @ConnectionServerName AND ConnectionListObjectID =@ConnectionListObjectID";
-
-                try
-                {
-                    propertySetOleDbCommand.ExecuteNonQuery();
-                }
-                catch (Exception e)
-                {
-                    if (Debugger.IsAttached)
-                        Debugger.Break();
-                    Logger.ProcessError(e.Message,
-                        System.Reflection.MethodBase.GetCurrentMethod().Name,
-                        System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name);
-                }
-            }
-
-
-            // RuleSetID is the zero-based list position. For example, a list of three rules is
-            // stored with ids 0, 1 and 2.
-            for (int i = 0; i < pPropertySetList.Count; i++)
+            try
             {
                 using (var propertySetOleDbCommand = new OleDbCommand())
                 {
                     propertySetOleDbCommand.Connection = _accessOleConnection;
                     propertySetOleDbCommand.CommandType = CommandType.Text;
-                    // Each rule gets its own command, so parameters from one row never carry over
-                    // to the next.
-                    propertySetOleDbCommand.CommandText =
-                        "INSERT INTO UserSearchRules (ConnectionServerName, ConnectionListObjectID, RuleSet, RuleSetID) VALUES (?,?,?,?)";
-
                     propertySetOleDbCommand.Parameters.AddWithValue("@ConnectionServerName", pConnectionServerName);
                     propertySetOleDbCommand.Parameters.AddWithValue("@ConnectionListObjectID",
                         pConnectionListObjectId);
-                    propertySetOleDbCommand.Parameters.AddWithValue("@RuleSet", pPropertySetList[i]);
-                    propertySetOleDbCommand.Parameters.AddWithValue("@RuleSetID", i);
+                    propertySetOleDbCommand.CommandText =
+                        "DELETE FROM UserSearchRules WHERE ConnectionServerName = @ConnectionServerName AND ConnectionListObjectID =@ConnectionListObjectID";
 
                     try
                     {
                         propertySetOleDbCommand.ExecuteNonQuery();
                     }
-                    catch (InvalidOperationException e)
+                    catch (Exception e)
                     {
                         if (Debugger.IsAttached)
                             Debugger.Break();
@@ -1848,9 +1826,46 @@ namespace Calranex.Unity.Connection.ADListSyncher
                             System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name);
                     }
                 }
-            }
 
-            Monitor.Exit(LockObject);
+
+                // RuleSetID is the zero-based list position. For example, a list of three rules is
+                // stored with ids 0, 1 and 2.
+                for (int i = 0; i < pPropertySetList.Count; i++)
+                {
+                    using (var propertySetOleDbCommand = new OleDbCommand())
+                    {
+                        propertySetOleDbCommand.Connection = _accessOleConnection;
+                        propertySetOleDbCommand.CommandType = CommandType.Text;
+                        // Each rule gets its own command, so parameters from one row never carry over
+                        // to the next.
+                        propertySetOleDbCommand.CommandText =
+                            "INSERT INTO UserSearchRules (ConnectionServerName, ConnectionListObjectID, RuleSet, RuleSetID) VALUES (?,?,?,?)";
+
+                        propertySetOleDbCommand.Parameters.AddWithValue("@ConnectionServerName", pConnectionServerName);
+                        propertySetOleDbCommand.Parameters.AddWithValue("@ConnectionListObjectID",
+                            pConnectionListObjectId);
+                        propertySetOleDbCommand.Parameters.AddWithValue("@RuleSet", pPropertySetList[i]);
+                        propertySetOleDbCommand.Parameters.AddWithValue("@RuleSetID", i);
+
+                        try
+                        {
+                            propertySetOleDbCommand.ExecuteNonQuery();
+                        }
+                        catch (InvalidOperationException e)
+                        {
+                            if (Debugger.IsAttached)
+                                Debugger.Break();
+                            Logger.ProcessError(e.Message,
+                                System.Reflection.MethodBase.GetCurrentMethod().Name,
+                                System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                Monitor.Exit(LockObject);
+            }
         }
 
         /// <summary>
