@@ -79,23 +79,23 @@ namespace Calranex.Unity.Connection.ADListSyncher
         /// Gets members of a group
         /// </summary>
         /// <param name="pListDn">Distinguished name of the group</param>
-        /// <returns></returns>
+        /// <returns>The members, or null when the group could not be found or read in full</returns>
         public async Task<List<ActiveDirectoryUser>> GetGroupMembers(string pListDn, bool pRecursive)
         {
             Logger.Log("[Processing group membership details - group DN=" + pListDn + "]", true, true, false, false, false, false, false);
             var pMemberList = new List<ActiveDirectoryUser>();
+            bool bFetched = false;
             Logger.Log("[DEBUG] fetching group by distinguished name", true, true, false, true, false, false, false);
             Logger.FlushLogging();
-            // The directory calls block, so they run on a thread-pool task; errors are logged and
-            // swallowed, and the caller gets whatever was collected up to that point.
+            // The directory calls block, so they run on a thread-pool task; errors are logged, and
+            // the caller gets null unless every member was read.
             await Task.Run(() =>
             {
                 GroupPrincipal group = null;
 
                 try
                 {
-                    // If lookup throws, group stays null and the method returns an empty list
-                    // rather than failing.
+                    // If lookup throws, group stays null and the method returns null.
                     group = GroupPrincipal.FindByIdentity(_ctx, IdentityType.DistinguishedName, pListDn);
                 }
                 catch (Exception ex)
@@ -111,10 +111,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
                         int lTotalCounter = 0;
                         Logger.Log("[DEBUG] Group found, fetching members", true, true, false, true, false, false, false);
                         Logger.FlushLogging();
-                        // GetMembers(true) is always recursive, whatever pRecursive says. Each
-                        // member is looked up again as a user, so nested groups and computers,
+                        // Each member is looked up again as a user, so nested groups and computers,
                         // which do not resolve as users, are skipped.
-                        foreach (Principal p in group.GetMembers(true))
+                        foreach (Principal p in group.GetMembers(pRecursive))
                         {
                             UserPrincipal user = UserPrincipal.FindByIdentity(_ctx, IdentityType.DistinguishedName,
                                 p.DistinguishedName);
@@ -159,6 +158,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                         }
                         Logger.Log("Total members fetched for group=" + pMemberList.Count, false, true, false, false, false, false, false);
                         Logger.FlushLogging();
+                        bFetched = true;
                     }
                     catch (Exception ex)
                     {
@@ -171,7 +171,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             });
 
-               return pMemberList;
+               return bFetched ? pMemberList : null;
         }
 
         /// <summary>
@@ -191,37 +191,39 @@ namespace Calranex.Unity.Connection.ADListSyncher
             {
                 // This lookup is not inside the retry; if it throws, the exception surfaces
                 // through the awaited task.
-                var group = GroupPrincipal.FindByIdentity(_ctx, IdentityType.DistinguishedName,
-                    pListDn);
-                if (group != null)
+                using (var group = GroupPrincipal.FindByIdentity(_ctx, IdentityType.DistinguishedName,
+                    pListDn))
                 {
-                    while (true)
+                    if (group != null)
                     {
-                        try
+                        while (true)
                         {
-                            // ENUMERATING   group.Members can trigger 3013 for large groups 
-                            // even in a non-recursive fetch. PrincipalCollection.cs
-                            // suggests using the Count property instead, which
-                            // is purely an optimisation
-                            Logger.Log("[DEBUG] Group found, fetching members", true, true, false, true, false, false, false);
-                            Logger.FlushLogging();
-                            // Count is used instead of enumerating the members to avoid the
-                            // large-group failure mentioned above; this is a direct, non-recursive
-                            // count whatever pRecursive says.
-                            return group.Members.Count;
-                        }
-                        catch (Exception ex)
-                        {
-                            iTry++;
-                            if (iTry < 3)
+                            try
                             {
-                                continue;
+                                // ENUMERATING   group.Members can trigger 3013 for large groups 
+                                // even in a non-recursive fetch. PrincipalCollection.cs
+                                // suggests using the Count property instead, which
+                                // is purely an optimisation
+                                Logger.Log("[DEBUG] Group found, fetching members", true, true, false, true, false, false, false);
+                                Logger.FlushLogging();
+                                // Count is used instead of enumerating the members to avoid the
+                                // large-group failure mentioned above; this is a direct, non-recursive
+                                // count whatever pRecursive says.
+                                return group.Members.Count;
                             }
-                            Logger.Log("(error) in GetGroupMemberCount " + ex, true, true, false, false, false, false, true);
-                            // A count of 0 is returned both for a missing group and after repeated
-                            // failure, so callers cannot tell those apart from a genuinely empty
-                            // group.
-                            return 0;
+                            catch (Exception ex)
+                            {
+                                iTry++;
+                                if (iTry < 3)
+                                {
+                                    continue;
+                                }
+                                Logger.Log("(error) in GetGroupMemberCount " + ex, true, true, false, false, false, false, true);
+                                // A count of 0 is returned both for a missing group and after repeated
+                                // failure, so callers cannot tell those apart from a genuinely empty
+                                // group.
+                                return 0;
+                            }
                         }
                     }
                 }
@@ -303,9 +305,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 catch (Exception ex)
                 {
                     Logger.Log("(error) in GetNestedGroups:" + ex, true, true, false, false, false, false, false);
+                    // A search that fails partway returns null, not the groups gathered before it.
+                    return null;
                 }
-                // If an error occurs partway through, the groups gathered before it are still
-                // returned.
                 return pGroupList;
             });
         }
@@ -340,6 +342,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 pAdList.DisplayName = lista.DisplayName;
                 pAdList.EmailAddress = lista.GetEmail();
                 pAdList.Name = lista.Name;
+                lista.Dispose();
             }
             catch (Exception ex)
             {

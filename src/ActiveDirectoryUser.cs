@@ -130,6 +130,14 @@ namespace Calranex.Unity.Connection.ADListSyncher
         }
 
         /// <summary>
+        /// Hashes what Equals compares, so equal users meet in hash sets, Distinct and Union.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return DistinguishedName == null ? 0 : DistinguishedName.GetHashCode();
+        }
+
+        /// <summary>
         /// Builds one line per attribute with the label right-aligned to 15 characters, e.g. "
         /// DN: CN=x". Labels longer than 15, such as "Employee number", are not truncated and push
         /// that line's value to the right.
@@ -142,7 +150,8 @@ namespace Calranex.Unity.Connection.ADListSyncher
                    + string.Format("{0,15}: {1}", "Company name", CompanyName + Environment.NewLine)
                    + string.Format("{0,15}: {1}", "Country code", CountryCode + Environment.NewLine)
                    + string.Format("{0,15}: {1}", "Department", Department + Environment.NewLine)
-                   + string.Format("{0,15}: {1}", "Logon name", SamName + Environment.NewLine)
+                   + string.Format("{0,15}: {1}", "Logon ID", SamName + Environment.NewLine)
+                   + string.Format("{0,15}: {1}", "Logon name", LogonName + Environment.NewLine)
                    + string.Format("{0,15}: {1}", "Employee ID", EmployeeId + Environment.NewLine)
                    + string.Format("{0,15}: {1}", "Employee number", EmployeeNumber + Environment.NewLine)
                    + string.Format("{0,15}: {1}", "Email address", EmailAddress + Environment.NewLine)

@@ -51,5 +51,13 @@ namespace Calranex.Unity.Connection.ADListSyncher
             // both sides also counts as equal.
             return ObjectId == other.ObjectId;
         }
+
+        /// <summary>
+        /// Hashes what Equals compares, so equal users meet in hash sets, Distinct and Union.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return ObjectId == null ? 0 : ObjectId.GetHashCode();
+        }
     }
 }

@@ -410,12 +410,18 @@ namespace Calranex.Unity.Connection.ADListSyncher
             }
 
             Logger.Log("Extracting membership information from source list in Active Directory=" + pActiveDirectoryListDn, false, true, false, false, false, false, false);
-            // Every early return below (no rule sets, for example) skips the reset at the end, so
-            // the wait cursor stays on.
+            // Every early return below resets the wait cursor, as the end does.
             UseWaitCursor = true;
 
             //This is the limiting step on large lists
             List<ActiveDirectoryUser> adListUsers = await GlobalItems.AdFunctions.GetGroupMembers(pActiveDirectoryListDn, true);
+            // A group that could not be read is not taken for an empty one: the list is left as it is.
+            if (adListUsers == null)
+            {
+                Logger.Log("(error) could not read the members of Active Directory group=" + pActiveDirectoryListDn + " - skipping membership update for this list.", true, true, false, false, false, false, false);
+                UseWaitCursor = false;
+                return;
+            }
             Logger.Log("Active Directory Users found in List:" + adListUsers.Count, false, true, false, false, false, false, false);
 
             foreach (ActiveDirectoryUser oUser1 in adListUsers)
@@ -459,6 +465,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
             if (SetNamesToBeUsed.Count == 0)
             {
                 Logger.Log("(warning) no rule sets defined for this pairing of Connection server and system distribution list.", true, true, false, false, false, false, false);
+                UseWaitCursor = false;
                 return;
             }
 

@@ -65,10 +65,12 @@ namespace ADListSyncher.Tests
         }
 
         [Theory]
-        [InlineData(MembershipSyncMode.ReportOnly, "jsmith")]
-        [InlineData(MembershipSyncMode.AddMembersOnly, "jsmith,mjones")]
-        [InlineData(MembershipSyncMode.AddAndRemoveMembers, "mjones")]
-        public void SyncModesDecideWhatIsAddedAndRemoved(MembershipSyncMode pMode, string pExpected)
+        [InlineData(MembershipSyncMode.ReportOnly, "NoDescription", "jsmith")]
+        [InlineData(MembershipSyncMode.AddMembersOnly, "NoDescription", "jsmith,mjones")]
+        [InlineData(MembershipSyncMode.AddAndRemoveMembers, "NoDescription", "mjones")]
+        // A group that cannot be read (renamed or gone) is not taken for an empty one.
+        [InlineData(MembershipSyncMode.AddAndRemoveMembers, "Renamed", "jsmith")]
+        public void SyncModesDecideWhatIsAddedAndRemoved(MembershipSyncMode pMode, string pGroup, string pExpected)
         {
             // The group NoDescription holds mjones; the list starts with jsmith only.
             string alias = TestEnvironment.Unique("sync");
@@ -83,7 +85,7 @@ namespace ADListSyncher.Tests
             GlobalItems.CsvOutput = new LoggingEx("");
             try
             {
-                Run((Task)Ui.Call(page5, "UpdateMembershipInformationForList", "cn=NoDescription,ou=Groups,dc=example,dc=local",
+                Run((Task)Ui.Call(page5, "UpdateMembershipInformationForList", "cn=" + pGroup + ",ou=Groups,dc=example,dc=local",
                     listId, alias, pMode, MembershipType.UsersOnly));
             }
             finally
@@ -109,11 +111,21 @@ namespace ADListSyncher.Tests
         public void NestedGroupsAndNestedListsAreFlattened()
         {
             Assert.False(GlobalItems.AdFunctions.AttachToDc(TestEnvironment.Dc, TestEnvironment.DcLogin, "wrong"));
+            // Without a directory to read, neither members nor groups come back as empty lists.
+            var failedMembers = GlobalItems.AdFunctions.GetGroupMembers(TestEnvironment.SalesGroupDn, true);
+            var failedGroups = GlobalItems.AdFunctions.GetNestedGroups();
+            Run(failedMembers);
+            Run(failedGroups);
+            Assert.Null(failedMembers.Result);
+            Assert.Null(failedGroups.Result);
             // Sales holds jsmith, mjones and the group SalesNested with bbrown.
             Assert.True(GlobalItems.AdFunctions.AttachToDc(TestEnvironment.Dc, TestEnvironment.DcLogin, TestEnvironment.DcPassword));
             var adTask = GlobalItems.AdFunctions.GetGroupMembers(TestEnvironment.SalesGroupDn, true);
+            var directTask = GlobalItems.AdFunctions.GetGroupMembers(TestEnvironment.SalesGroupDn, false);
             Run(adTask);
+            Run(directTask);
             Assert.Equal(new[] { "bbrown", "jsmith", "mjones" }, adTask.Result.Select(u => u.SamName.ToLowerInvariant()).OrderBy(a => a));
+            Assert.Equal(new[] { "jsmith", "mjones" }, directTask.Result.Select(u => u.SamName.ToLowerInvariant()).OrderBy(a => a));
 
             // The outer list holds jsmith and the inner list with bbrown.
             string inner = TestEnvironment.CreateList(TestEnvironment.Unique("inner"), true);
@@ -131,6 +143,8 @@ namespace ADListSyncher.Tests
             ConnectionListFunctions.GetGroupMembers(outer, false, ref topLevel);
             Assert.Equal(new[] { "bbrown", "jsmith" }, flattened.Select(u => u.Alias).OrderBy(a => a));
             Assert.Equal(new[] { "jsmith" }, topLevel.Select(u => u.Alias));
+            // Users read separately are one user when their object ids match.
+            Assert.Equal(2, flattened.Union(topLevel).Count());
         }
 
         /// <summary>
