@@ -55,6 +55,11 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 availableSpace -= VerticalScrollBar.Width;
             }
 
+            if (RowHeadersVisible)
+            {
+                availableSpace -= RowHeadersWidth;
+            }
+
             // Resize only if needed
             if (availableSpace > 0)
             {

@@ -113,6 +113,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
             // rectangle it was created with; at 700 wide the blue to white fade spans 699 pixels.
             this._baseRectangle.Width = this.Width - 1;
             this._baseRectangle.Height = this.Height - 1;
+            this._gradientBrush.Dispose();
             this._gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this._baseRectangle, Color.DodgerBlue, Color.White, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
         }
 
@@ -135,6 +136,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                     {
                         components.Dispose();
                     }
+                    this._gradientBrush.Dispose();
                 }
             }
             finally

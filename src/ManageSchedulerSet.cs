@@ -73,8 +73,8 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
             DataColumn c1 = new DataColumn { DataType = typeof(bool), ColumnName = "selected" };
             this.dtListAssociationSetData.Columns.Add(c1);
-            // The click handlers toggle only column index 0, so the checkbox column is placed
-            // first in the table.
+            // The checkbox column is placed first in the table; the set combo added below comes
+            // before the table's columns in the grid, so the click handlers look it up by name.
             c1.SetOrdinal(0);// Position your column to your need
 
             BindingSource source1 = new BindingSource();
@@ -173,7 +173,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             }
 
-            if (e.ColumnIndex != 0)
+            if (e.ColumnIndex != this.dataGridUserSetData.Columns["selected"].Index)
             {
                 return;
             }
@@ -189,7 +189,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             }
 
-            if (e.ColumnIndex != 0)
+            if (e.ColumnIndex != this.dataGridUserSetData.Columns["selected"].Index)
             {
                 return;
             }
@@ -254,7 +254,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
         {
             int defaultSSetId = 0;
             int ssetId = 0;
-            if (string.IsNullOrEmpty(this.comboBoxSSetNames.SelectedItem.ToString()) == true)
+            if (string.IsNullOrEmpty(Convert.ToString(this.comboBoxSSetNames.SelectedItem)) == true)
             {
                 MessageBox.Show("No list assignment set name available.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;

@@ -86,10 +86,12 @@ namespace Calranex.Unity.Connection.ADListSyncher
             // the call that follows, which blocks the UI thread.
             Refresh();
             Thread.Sleep(1);
-            // A false return skips the load, and the count below then reports whatever rows the
-            // grid already held.
+            // A false return skips the load and empties the grid, so neither the groups nor the
+            // count of an earlier login stay, and the failed login is not saved below.
             if (GlobalItems.AdFunctions.AttachToDc(cmbDomainController.Text, txtUserName.Text, txtPassword.Text))
                 await LoadListsFromDc();
+            else
+                gridGroups.DataSource = null;
             // Login details are saved only when the fetch returned at least one group. A login
             // that succeeds against a domain with no matching groups is not remembered.
             if (gridGroups.Rows.Count > 0)
@@ -126,10 +128,12 @@ namespace Calranex.Unity.Connection.ADListSyncher
                                                                    checkIncludeListsWithBlankEmailAddresses.Checked,
                                                                    checkIncludeListsWithBlankDescriptions.Checked);
             UseWaitCursor = false;
-            // A null result leaves the grid's DataSource null and the old rows untouched, so the
-            // caller's count is read from an unbound grid.
+            // A null result binds the grid to the old rows again, so they stay in view.
             if (alAdGroups == null)
+            {
+                gridGroups.DataSource = ultraDataSource1;
                 return;
+            }
             oStopwatch.Stop();
 
             Logger.Log($"The call to AD for fetch of all lists took:{oStopwatch.ElapsedMilliseconds}ms");

@@ -52,6 +52,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
             }
             catch (System.Exception ex) {
                 Calranex.Utility.Logger.Log("(error) in Page2_SelectListsforSync Load:" + ex, true, true, false, false, false, false, false);
+                if (Calranex.Utility.Logger.SuppressPopups) GlobalItems.FinalExit(false);
             }
         }
         public override bool bOKToProceed() {
@@ -60,7 +61,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
                 return false;
             }
             foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in gridListPairings.Rows) {
-                if (row.Cells["selected"].Value.Equals(true))
+                if (true.Equals(row.Cells["selected"].Value))
                     return true;
             }
             MessageBox.Show("You must select at least one list pairing to syncronize first");
@@ -175,7 +176,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
         private void gridListPairings_DoubleClickCell(object sender, Infragistics.Win.UltraWinGrid.DoubleClickCellEventArgs e) {
             if (e == null)
                 return;
-            if (gridListPairings.Rows[e.Cell.Row.Index].Cells["selected"].Value.Equals(true)) {
+            if (true.Equals(gridListPairings.Rows[e.Cell.Row.Index].Cells["selected"].Value)) {
                 gridListPairings.Rows[e.Cell.Row.Index].Cells["selected"].Value = false;
             } else {
                 gridListPairings.Rows[e.Cell.Row.Index].Cells["selected"].Value = true;

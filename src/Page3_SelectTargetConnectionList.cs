@@ -193,7 +193,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
                 dr.Close();
             }
             // Disabled while the stored procedure runs so a second click cannot start another
-            // create.
+            // create; enabled again only when the create failed.
             buttonNewDLCreate.Enabled = false;
             
             Cursor = Cursors.WaitCursor;
@@ -202,7 +202,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
             // IntFromBool maps the check state to 0 or 1, passed as text for a SmallInt parameter.
             GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pAllowContacts", IfxType.SmallInt, ConnectionAdoNetDatabaseFunctions.IntFromBool(checkAllowVPIMContacts.Checked).ToString());
             GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pAllowForeignMessage", IfxType.SmallInt, ConnectionAdoNetDatabaseFunctions.IntFromBool(checkAllowRemoteAddressing.Checked).ToString());
-            GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pDisplayName", IfxType.VarChar, textNewDLDisplayName.Text.QuerySafe());
+            GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pDisplayName", IfxType.VarChar, textNewDLDisplayName.Text);
             GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pPartitionObjectID", IfxType.VarChar, partitionId);
             // Lists created from this page are always public.
             GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pIsPublic", IfxType.VarChar, "1");
@@ -224,7 +224,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
                 buttonNewDLCreate.Enabled = false;
                 MessageBox.Show("Distribution list created.");
             }
-            buttonNewDLCreate.Enabled = true;
+            buttonNewDLCreate.Enabled = textNewDLObjectId.Text.Length == 0;
             Cursor = Cursors.Default;
         }
 

@@ -96,8 +96,8 @@ namespace Calranex.Unity.Connection.ADListSyncher
         }
 
         /// <summary>
-        /// This handler is async void, so an exception after an await is not caught by the caller.
-        /// It is also called directly from Page5_Execute_Load for scheduled runs.
+        /// This handler is async void, so it catches and logs what the sync throws itself. It is
+        /// also called directly from Page5_Execute_Load for scheduled runs.
         /// </summary>
         internal async void ButtonGo_Click(System.Object sender, System.EventArgs e)
         {
@@ -139,7 +139,15 @@ namespace Calranex.Unity.Connection.ADListSyncher
 				"StartUnityCount", "EndUnityCount", "ADListCount", "UsersAdded", "UsersRemoved", "WarningCount", "ErrorCount" });
 
             //Perform membership update(s)
-            await SaveListConfigurationSettings();
+            try
+            {
+                await SaveListConfigurationSettings();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log("(error) in list membership update:" + ex, true, true, false, false, false, false, false);
+                UseWaitCursor = false;
+            }
 
             Logger.Log("Operation Complete", true, true, false, false, false, false, false);
             GlobalItems.CsvOutput.StopLogging();
@@ -235,9 +243,8 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
             foreach (UltraGridRow row in Page2_SelectListsForSync.Default.gridListPairings.Rows)
             {
-                // The Equals(true) check assumes the "selected" cell is a boxed bool. A null value
-                // here would throw.
-                if (row.Cells["selected"].Value.Equals(true))
+                // A "selected" cell never ticked holds no bool and counts as unticked.
+                if (true.Equals(row.Cells["selected"].Value))
                 {
                     ConnectionDls.Add(row.Cells["ConnectionDLObjectID"].Value.ToString());
                 }
@@ -327,7 +334,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                     default:
                         {
                             Logger.Log("(error) invalid members type passed to UpdateMembershipForTargetConnectionServerLists on Page5_Execute.cs:" + oPairing.MemberType, true, true, false, false, false, false, false);
-                            return;
+                            continue;
                         }
                 }
 
@@ -824,7 +831,19 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
         private async void SaveListConfigurationSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            await SaveListConfigurationSettings();
+            //The sync writes its row to a results file of its own, as Go's does
+            GlobalItems.CsvOutput = new LoggingEx("");
+            GlobalItems.CsvOutput.StartLogging("Results", GlobalItems.CurrentConnectionServer.DatabaseServerName, "CSV", true, null);
+            try
+            {
+                await SaveListConfigurationSettings();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log("(error) in list membership update:" + ex, true, true, false, false, false, false, false);
+                UseWaitCursor = false;
+            }
+            GlobalItems.CsvOutput.StopLogging();
         }
     }
 }

@@ -60,7 +60,7 @@ namespace ADListSyncher.Tests
         }
 
         [Fact]
-        public void SaveSettings_StoresThePairingTheWizardPagesHold()
+        public void SaveSettingsAndListConfiguration_StoreThePairingTheWizardPagesHold()
         {
             string alias = TestEnvironment.Unique("menu");
             string id = TestEnvironment.CreateList(alias, true);
@@ -99,6 +99,28 @@ namespace ADListSyncher.Tests
             Assert.Equal(new object[] { TestEnvironment.Dc, TestEnvironment.SalesGroupDn, "Sales", alias, MembershipSyncMode.AddMembersOnly, MembershipType.UsersAndContactsMembers },
                 new object[] { stored.DomainController, stored.ADListDn, stored.AdListDisplayName, stored.ConnectionListAlias, stored.SyncMode, stored.MemberType });
             Assert.Equal(GlobalItems.ScheduleSetId, SavedPairingJobTests.SetIdOfPairing(id));
+
+            // "Save list configuration settings" moves it to DefaultSet and syncs it into a results file of
+            // its own, also before any Go of the session has opened one.
+            ExtendedSettingsAccessDatabaseFunctions.AddPropertySetInfo(SavedPairingJobTests.Server, id, new List<string> { SavedPairingJobTests.LogonIdRule });
+            Assert.True(GlobalItems.AdFunctions.AttachToDc(TestEnvironment.Dc, TestEnvironment.DcLogin, TestEnvironment.DcPassword));
+            GlobalItems.CsvOutput = null;
+            Logger.SuppressPopups = false;
+            try
+            {
+                page5.Show();
+                Ui.Field<CheckBox>(page5, "checkAddAdListEmailAsProxy").Checked = false;
+                Ui.Click(page5, "SaveListConfigurationSettingsToolStripMenuItem_Click");
+                Ui.Pump(() => GlobalItems.CsvOutput != null && File.Exists(GlobalItems.CsvOutput.CurrentFileName)
+                    && File.ReadAllText(GlobalItems.CsvOutput.CurrentFileName).Contains("AddMembersOnly," + alias + ","));
+            }
+            finally
+            {
+                Logger.SuppressPopups = true;
+                page5.Hide();
+            }
+            Assert.Equal(SavedPairingJobTests.SetId("DefaultSet"), SavedPairingJobTests.SetIdOfPairing(id));
+            Assert.Equal(SavedPairingJobTests.SalesMembers, TestEnvironment.Members(id));
         }
 
         [Theory]

@@ -80,18 +80,28 @@ namespace ADListSyncher.Tests
                 page2.Show();
                 Ui.Field<ComboBox>(page2, "cmbDomainController").Text = TestEnvironment.Dc;
                 Ui.Field<TextBox>(page2, "txtUserName").Text = TestEnvironment.DcLogin;
-                Ui.Field<TextBox>(page2, "txtPassword").Text = TestEnvironment.DcPassword;
-                Ui.Answering(DialogResult.OK, () =>
+                Action<string> attach = password =>
                 {
-                    Ui.Click(page2, "ButtonAttachToDc_Click");
-                    Ui.Pump(() => Ui.Field<Button>(page2, "buttonAttachToDC").Enabled);
-                });
+                    Ui.Field<TextBox>(page2, "txtPassword").Text = password;
+                    Ui.Answering(DialogResult.OK, () =>
+                    {
+                        Ui.Click(page2, "ButtonAttachToDc_Click");
+                        Ui.Pump(() => Ui.Field<Button>(page2, "buttonAttachToDC").Enabled);
+                    });
+                };
+                attach(TestEnvironment.DcPassword);
                 var grid = Ui.Field<UltraGrid>(page2, "gridGroups");
                 var names = grid.Rows.Select(r => r.Cells["Name"].Value.ToString()).ToList();
                 Assert.Contains("Sales", names);
                 Assert.DoesNotContain("NoMail", names);
                 ExtendedSettingsAccessDatabaseFunctions.GetDcServerLoginInfo(TestEnvironment.Dc, out string dcLogin, out string dcPassword);
                 Assert.Equal(new[] { TestEnvironment.DcLogin, TestEnvironment.DcPassword }, new[] { dcLogin, dcPassword });
+                // A failed login after it empties the grid and keeps the login that worked.
+                attach("wrong");
+                Assert.Equal("List count: 0", Ui.Field<Label>(page2, "labelListCount").Text);
+                ExtendedSettingsAccessDatabaseFunctions.GetDcServerLoginInfo(TestEnvironment.Dc, out dcLogin, out dcPassword);
+                Assert.Equal(TestEnvironment.DcPassword, dcPassword);
+                attach(TestEnvironment.DcPassword);
                 grid.Selected.Rows.Clear();
                 grid.Selected.Rows.Add(grid.Rows.First(r => r.Cells["Name"].Value.ToString() == "Sales"));
                 page2.buttonNext_Click(page2, EventArgs.Empty);
@@ -173,10 +183,10 @@ namespace ADListSyncher.Tests
                     Ui.Answering(DialogResult.OK, () => Assert.False(page3.bOKToProceed())));
 
                 string extension = "9" + new Random().Next(100000, 999999);
-                Assert.Equal("Distribution list created.", Create(page3, alias, alias, extension));
+                Assert.Equal("Distribution list created.", Create(page3, alias, "O'Brien " + alias, extension));
                 string id = Ui.Field<TextBox>(page3, "textNewDLObjectId").Text;
-                Assert.Equal(alias + "|" + extension, GlobalItems.CurrentConnectionServer.DatabaseFunctions.GetSingleValueFromQuery(
-                    "SELECT alias || '|' || dtmfaccessid FROM vw_distributionlist WHERE objectid=?", true, "", new object[] { id }));
+                Assert.Equal(alias + "|O'Brien " + alias + "|" + extension, GlobalItems.CurrentConnectionServer.DatabaseFunctions.GetSingleValueFromQuery(
+                    "SELECT alias || '|' || displayname || '|' || dtmfaccessid FROM vw_distributionlist WHERE objectid=?", true, "", new object[] { id }));
                 Assert.True(page3.bOKToProceed());
                 Assert.Equal(id, page3.ConnectionListObjectId);
             }

@@ -45,15 +45,21 @@ namespace ADListSyncher.Tests
                 int setId = SavedPairingJobTests.SetId(set);
                 Assert.True(setId > 0);
 
-                // Tick the pairing and pick the new set in its row's set cell.
-                DataGridViewRow row = Ui.Field<DataGridView>(form, "dataGridUserSetData").Rows.Cast<DataGridViewRow>()
-                    .Single(r => r.Cells["ConnectionDLObjectID"].Value.ToString() == id);
-                row.Cells["selected"].Value = true;
+                // A click on the tick cell ticks the pairing, one on its set cell leaves the tick; pick the new set there.
+                DataGridView grid = Ui.Field<DataGridView>(form, "dataGridUserSetData");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ConnectionDLObjectID"].Value.ToString() == id);
+                foreach (string column in new[] { "selected", "SSetName" })
+                {
+                    Ui.Call(form, "dataGridUserSetData_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, row.Index));
+                    Assert.Equal(true, row.Cells["selected"].Value);
+                }
                 row.Cells["SSetName"].Value = Convert.ChangeType(setId, row.Cells["SSetName"].Value.GetType());
                 Ui.Click(form, "buttonSave_Click");
                 Assert.Equal(setId, SavedPairingJobTests.SetIdOfPairing(id));
 
                 ComboBox sets = Ui.Field<ComboBox>(form, "comboBoxSSetNames");
+                sets.SelectedIndex = -1;
+                Assert.Equal(new[] { "No list assignment set name available." }, Ui.Answering(DialogResult.OK, () => Ui.Click(form, "buttonRemove_Click")));
                 sets.SelectedIndex = sets.Items.IndexOf(set);
                 Assert.Equal(new[] { "Deleted successfully." }, Ui.Answering(DialogResult.OK, () => Ui.Click(form, "buttonRemove_Click")));
                 Assert.False(ExtendedSettingsAccessDatabaseFunctions.IsSSetExistsWithName(set, Server));
