@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ADListSyncher.Tests
 {
-    /// <summary>Jobs 9, 10 and 11: e-mail settings, Page5's options menu, Help and Exit.</summary>
+    /// <summary>E-mail settings, Page5's options menu, Help and Exit.</summary>
     public class Page5MenuTests
     {
         public Page5MenuTests()

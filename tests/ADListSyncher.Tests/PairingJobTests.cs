@@ -11,7 +11,7 @@ using Xunit;
 namespace ADListSyncher.Tests
 {
     /// <summary>
-    /// Jobs 1-3 of GAPS.md: log into Connection on Page1, pair an AD group with an existing list,
+    /// Log into Connection on Page1, pair an AD group with an existing list,
     /// and create a new list on Page3; driven through the pages as a user would.
     /// </summary>
     public class PairingJobTests
@@ -22,7 +22,7 @@ namespace ADListSyncher.Tests
         }
 
         [Fact]
-        public void Job1_Page1RefusesNextUntilLoggedInThenLeadsToEachAction()
+        public void Page1RefusesNextUntilLoggedInThenLeadsToEachAction()
         {
             var page = Page1_MainForm.Default;
             page.Show();
@@ -66,9 +66,9 @@ namespace ADListSyncher.Tests
         }
 
         [Fact]
-        public void Job2_PairsSalesWithAnExistingListAndSyncsIt()
+        public void PairsSalesWithAnExistingListAndSyncsIt()
         {
-            string alias = TestEnvironment.Unique("job2");
+            string alias = TestEnvironment.Unique("paired");
             string listId = TestEnvironment.CreateList(alias, true);
             Page1_MainForm.Default.radioActionCreateNewListAssociationExistingDL.Checked = true;
             HidePages();
@@ -164,7 +164,7 @@ namespace ADListSyncher.Tests
         }
 
         [Fact]
-        public void Job3_Page3CreatesANewListAndRefusesBadInput()
+        public void Page3CreatesANewListAndRefusesBadInput()
         {
             Page1_MainForm.Default.radioActionCreateNewListAssociationNewDL.Checked = true;
             var page3 = Page3_SelectTargetConnectionList.Default;
@@ -172,7 +172,7 @@ namespace ADListSyncher.Tests
             Logger.SuppressPopups = false;
             try
             {
-                string alias = TestEnvironment.Unique("job3");
+                string alias = TestEnvironment.Unique("newlist");
                 string taken = TestEnvironment.Unique("taken");
                 TestEnvironment.CreateList(taken, false);
                 Assert.Equal("You must enter an alias for the new distribution list.", Create(page3, "", alias, ""));

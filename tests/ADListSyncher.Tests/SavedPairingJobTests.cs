@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ADListSyncher.Tests
 {
-    /// <summary>Jobs 4 and 5: synchronize saved pairings now; edit, show and delete a saved pairing.</summary>
+    /// <summary>Synchronize saved pairings now; edit, show and delete a saved pairing.</summary>
     public class SavedPairingJobTests
     {
         internal const string LogonIdRule = "[AD:Logon ID] {equals} [CxN:Alias]";

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ADListSyncher.Tests
 {
-    /// <summary>Jobs 6 and 7: manage list-association sets; schedule a sync of a set.</summary>
+    /// <summary>Manage list-association sets; schedule a sync of a set.</summary>
     public class ScheduleJobTests
     {
         public ScheduleJobTests()

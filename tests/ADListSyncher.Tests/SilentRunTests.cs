@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ADListSyncher.Tests
 {
-    /// <summary>Job 8: the scheduled (silent) run, as its own process, and its command line.</summary>
+    /// <summary>The scheduled (silent) run, as its own process, and its command line.</summary>
     public class SilentRunTests
     {
         public SilentRunTests()
