@@ -713,16 +713,16 @@ namespace Calranex.Unity.Connection.ADListSyncher
         {
             string Status = null;
             string strSmtpSrv;
-            string strFrom;
             string strUserName;
+            string strPassword;
             int intMailPort;
             string strSubjectLine;
-            string strPassword;
+            string strFrom;
             string strTo;
             bool bEmailNotifyEnabled;
             bool bUseSSL;
-            if (!ExtendedSettingsAccessDatabaseFunctions.GetEmailNotificationSettings(out strSmtpSrv, out strFrom, out strUserName, out intMailPort,
-                out strSubjectLine, out strPassword, out strTo, out bEmailNotifyEnabled, out bUseSSL))
+            if (!ExtendedSettingsAccessDatabaseFunctions.GetEmailNotificationSettings(out strSmtpSrv, out strUserName, out strPassword, out intMailPort,
+                out strSubjectLine, out strFrom, out strTo, out bEmailNotifyEnabled, out bUseSSL))
             {
                 return;
             }
@@ -758,7 +758,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 oZipFilename = new StringBuilder("");
             }
 
-            if (!EmailNotifications.SendMail(strSmtpSrv, strFrom, strUserName, intMailPort, strTo, strSubject, strBody, strPassword,
+            if (!EmailNotifications.SendMail(strSmtpSrv, strUserName, strPassword, intMailPort, strTo, strSubject, strBody, strFrom,
                 oZipFilename.ToString(), ref Status, bUseSSL, false))
             {
                 Logger.Log("(error) Email notification of AD List Syncher output failed:" + Status, true, true, false, false, false, true, false);
