@@ -83,7 +83,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
         public async Task<List<ActiveDirectoryUser>> GetGroupMembers(string pListDn, bool pRecursive)
         {
             Logger.Log("[Processing group membership details - group DN=" + pListDn + "]", true, true, false, false, false, false, false);
-            var pMemberList = new List<ActiveDirectoryUser>();
+            var memberList = new List<ActiveDirectoryUser>();
             bool bFetched = false;
             Logger.Log("[DEBUG] fetching group by distinguished name", true, true, false, true, false, false, false);
             Logger.FlushLogging();
@@ -139,7 +139,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                                     Ou = user.GetProperty("ou"),
                                     SamName = user.SamAccountName,
                                 };
-                                pMemberList.Add(aduser);
+                                memberList.Add(aduser);
                                 // Each principal is disposed as soon as it has been copied, to
                                 // limit the memory held while walking large groups.
                                 user.Dispose();
@@ -156,7 +156,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                                 Logger.Log("Users loaded from list:" + lTotalCounter, false, true, false, false, false, false, false);
                             }
                         }
-                        Logger.Log("Total members fetched for group=" + pMemberList.Count, false, true, false, false, false, false, false);
+                        Logger.Log("Total members fetched for group=" + memberList.Count, false, true, false, false, false, false, false);
                         Logger.FlushLogging();
                         bFetched = true;
                     }
@@ -171,7 +171,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             });
 
-               return bFetched ? pMemberList : null;
+               return bFetched ? memberList : null;
         }
 
         /// <summary>
@@ -239,26 +239,26 @@ namespace Calranex.Unity.Connection.ADListSyncher
         public async Task<List<ActiveDirectoryList>> GetNestedGroups(bool bIncludeListsWithNoDisplayName = true, bool pIncludeListsWithEmptyEmailAddress = true, bool pIncludeListsWithEmptyDescriptions = true)
         {
             Logger.Log("[DEBUG] Entering GetNestedGroups", true, true, false, true, false, false, false);
-            var pGroupList = new List<ActiveDirectoryList>();
+            var groupList = new List<ActiveDirectoryList>();
             return await Task.Run(() =>
             {
                 try
                 {
                     // Query-by-example: properties set to "*" on this template require the
                     // attribute to be present on matching groups.
-                    var groug_filter = new GroupPrincipal(_ctx);
+                    var groupFilter = new GroupPrincipal(_ctx);
                     // prune filters to remove data that we don't wish to see in visible all-list set 
                     if (!bIncludeListsWithNoDisplayName)
                     {
-                        groug_filter.DisplayName = "*"; // ensures list has display name
+                        groupFilter.DisplayName = "*"; // ensures list has display name
                     }
                     if (!pIncludeListsWithEmptyDescriptions)
                     {
-                        groug_filter.Description = "*";
+                        groupFilter.Description = "*";
                     }
                     Logger.Log("[DEBUG] Starting group filter request", true, true, false, true, false, false, false);
                     Logger.FlushLogging();
-                    var search = new System.DirectoryServices.AccountManagement.PrincipalSearcher(groug_filter);
+                    var search = new System.DirectoryServices.AccountManagement.PrincipalSearcher(groupFilter);
                     Logger.Log("[DEBUG] group filter request complete, getting FindAll filter from principalsearcher interface", true, true, false, true, false, false, false);
                     Logger.FlushLogging();
 
@@ -269,7 +269,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                         // the display-name and description filters.
                         if (pIncludeListsWithEmptyEmailAddress || !string.IsNullOrEmpty(lista.GetEmail()))
                         {
-                            var pAdList = new ActiveDirectoryList(lista.DistinguishedName);
+                            var adList = new ActiveDirectoryList(lista.DistinguishedName);
                             // blFirstTime only controls the extra debug logging, which is done
                             // once for the first accepted group.
                             if (blFirstTime)
@@ -278,9 +278,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
                                 Logger.FlushLogging();
                             }
 
-                            pAdList.DisplayName = lista.DisplayName;
-                            pAdList.EmailAddress = lista.GetProperty("mail");
-                            pAdList.Name = lista.Name;
+                            adList.DisplayName = lista.DisplayName;
+                            adList.EmailAddress = lista.GetProperty("mail");
+                            adList.Name = lista.Name;
 
                             if (blFirstTime)
                             {
@@ -289,7 +289,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                                 Logger.FlushLogging();
                             }
 
-                            pGroupList.Add(pAdList);
+                            groupList.Add(adList);
                             if (blFirstTime)
                             {
                                 Logger.Log("[DEBUG] First list added to group pGroupList return structure", true, true, false, true, false, false, false);
@@ -299,7 +299,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                         }
 
                     }
-                    Logger.Log("[DEBUG] full results list constructed for " + pGroupList.Count + " lists, returning...", true, true, false, true, false, false, false);
+                    Logger.Log("[DEBUG] full results list constructed for " + groupList.Count + " lists, returning...", true, true, false, true, false, false, false);
                     Logger.FlushLogging();
                 }
                 catch (Exception ex)
@@ -308,7 +308,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                     // A search that fails partway returns null, not the groups gathered before it.
                     return null;
                 }
-                return pGroupList;
+                return groupList;
             });
         }
 

@@ -123,37 +123,37 @@ namespace Calranex.Unity.Connection.ADListSyncher
         // there is a Connection match.  If there is, a Connection user is added to the return list.
         public static async Task<List<ConnectionUser>> FillConnectionUsersFromAdUserList(List<ActiveDirectoryUser> pAdUserList, List<string> pSearchCriteria)
         {
-            List<ConnectionUser> pCxnUsersFromAdUserList = new List<ConnectionUser>();
+            List<ConnectionUser> cxnUsersFromAdUserList = new List<ConnectionUser>();
             Logger.Log("[debug] Entering FillConnectionUsersFromAdUserList on ConnectionListFunctions.cs", true);
 
             if ((_dbFunctions == null) ||
                 (_dbFunctions.GetIfxConnectionStatus() != ConnectionState.Open))
             {
                 Logger.Log("(error) _dbFunctions interface has not been established in FillConnectionUsersFromAdUserList on ConnectionListfunctions.cs");
-                return pCxnUsersFromAdUserList;
+                return cxnUsersFromAdUserList;
             }
 
             // The matching runs on a thread pool thread. The result list is only handed back after
             // the work has finished.
             await Task.Run(() =>
             {
-                int _iterationCounter = 0;
-                int _userCounter = 0;
+                int iterationCounter = 0;
+                int userCounter = 0;
 
                 foreach (ActiveDirectoryUser currAdUser in pAdUserList)
                 {
-                    _iterationCounter++;
-                    _userCounter++;
+                    iterationCounter++;
+                    userCounter++;
 
                     // The counter resets to 0 after passing 100, so the connection is cycled on
                     // the 101st user, then the 202nd, and so on, i.e. every 101 users.
-                    if (_iterationCounter > 100)
+                    if (iterationCounter > 100)
                     {
-                        _iterationCounter = 0;
+                        iterationCounter = 0;
                         Logger.Log("Cycling ODBC connection to release memory");
                         _dbFunctions.CycleDatabaseConnection();
                         GlobalItems.DumpHeapInfo();
-                        Logger.Log("Users from AD list processed:" + _userCounter);
+                        Logger.Log("Users from AD list processed:" + userCounter);
                     }
 
                     // since we are processing a set of rules here, we are going under the assumption that each individual rule inside pSearchCriteria
@@ -171,7 +171,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                             Logger.Log("Connection directory match found for AD user:" + currAdUser.SamName + " = " + cxnMatch.Alias + ", using ruleset=" + currSearchCriteria);
                             // The result list can hold the same Connection object more than once
                             // when two directory users resolve to it.
-                            pCxnUsersFromAdUserList.Add(cxnMatch);
+                            cxnUsersFromAdUserList.Add(cxnMatch);
                             bMatched = true;
                             break;
                         }
@@ -183,7 +183,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 }
             });
 
-            return pCxnUsersFromAdUserList;
+            return cxnUsersFromAdUserList;
         }
 
         // Takes an enclosing rule set and an AD user object, and checks to see if there is a
@@ -229,7 +229,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                     // this adds about 0.5 s per 100 directory users per rule set tried.
                     System.Threading.Thread.Sleep(SleepTimeForExecutionPriority);    //in place to ensure that the UI in some cases isn't starved for resources to complete.
 
-                    DbFetchResult fulfilled_1 = _dbFunctions.FillDataSetBlocking(currQuery, out dsVPIM);
+                    DbFetchResult userFetchResult = _dbFunctions.FillDataSetBlocking(currQuery, out dsVPIM);
 
 
                     if (!Page4b_SelectMemberSyncOptions.Default.radioIncludeUserMemberOnly.Checked)
@@ -245,9 +245,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
                         return false;
                     }
 
-                    if (!fulfilled_1.Successful)
+                    if (!userFetchResult.Successful)
                     {
-                        Logger.Log("(error) fetching user match in EvaluateRuleSet, error=" + fulfilled_1.ErrorDetails +
+                        Logger.Log("(error) fetching user match in EvaluateRuleSet, error=" + userFetchResult.ErrorDetails +
                                    "\n\rQuery=" + currQuery);
                         return false;
                     }
@@ -304,7 +304,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                             "SELECT vw_Contact.ObjectID, vw_Contact.Alias FROM {0} WHERE {1} GROUP BY vw_Contact.ObjectID, vw_Contact.Alias",
                             strFromClause, strWhereClause);
 
-                    DbFetchResult fulfilled_2 = _dbFunctions.FillDataSetBlocking(currQuery, out dsVPIM);
+                    DbFetchResult contactFetchResult = _dbFunctions.FillDataSetBlocking(currQuery, out dsVPIM);
 
                     if (dsVPIM == null)
                     {
@@ -318,9 +318,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
                         dsUser = dsVPIM.Clone();
                     }
 
-                    if (!fulfilled_2.Successful)
+                    if (!contactFetchResult.Successful)
                     {
-                        Logger.Log("(error) fetching user match in EvaluateRuleSet, error=" + fulfilled_2.ErrorDetails +
+                        Logger.Log("(error) fetching user match in EvaluateRuleSet, error=" + contactFetchResult.ErrorDetails +
                                    "\n\rQuery=" + currQuery);
                         return false;
                     }
@@ -402,31 +402,31 @@ namespace Calranex.Unity.Connection.ADListSyncher
         // This provides the where clause string for a single CxN=AD pair evaluation.
         private static string GetPropertyMappingWhereClause(string pCxnPropertyName, string pAdValue, string strPropertyPair)
         {
-            string pPropertyMappingWhereClause = "";
+            string propertyMappingWhereClause = "";
 
             switch (GetOperatorFromPropertyPair(strPropertyPair))
             {
                 case PropertyOperator.EndsWith:
-                    pPropertyMappingWhereClause += string.Format("(fn_tolower({0}) LIKE '%{1}')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
+                    propertyMappingWhereClause += string.Format("(fn_tolower({0}) LIKE '%{1}')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
                     break;
                 case PropertyOperator.Contains:
-                    pPropertyMappingWhereClause += string.Format("(fn_tolower({0}) LIKE '%{1}%')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
+                    propertyMappingWhereClause += string.Format("(fn_tolower({0}) LIKE '%{1}%')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
                     break;
                 case PropertyOperator.Equals:
-                    pPropertyMappingWhereClause += string.Format("(fn_tolower({0}) = '{1}')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
+                    propertyMappingWhereClause += string.Format("(fn_tolower({0}) = '{1}')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
                     break;
                 case PropertyOperator.StartsWith:
-                    pPropertyMappingWhereClause += string.Format("(fn_tolower({0}) LIKE '{1}%')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
+                    propertyMappingWhereClause += string.Format("(fn_tolower({0}) LIKE '{1}%')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
                     break;
                 case PropertyOperator.NotEqualTo:
-                    pPropertyMappingWhereClause += string.Format("(fn_tolower({0}) != '{1}')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
+                    propertyMappingWhereClause += string.Format("(fn_tolower({0}) != '{1}')", pCxnPropertyName, pAdValue.ToLower().Trim().QuerySafe());
                     break;
                 default:
                     Logger.Log("(error) invalid operator encountered in GetPropertyMappingWhereClause on ConnectonListFunctions.cs. Property pair=" + strPropertyPair);
                     return "";
             }
 
-            return pPropertyMappingWhereClause;
+            return propertyMappingWhereClause;
         }
 
         // This function assumes that there will be a bracketed expression of the property AND {operator} portion of the string with
@@ -652,21 +652,21 @@ namespace Calranex.Unity.Connection.ADListSyncher
             }
 
             Logger.Log("Adding members to List ObjectID=" + pSystemListObjectId);
-            int _iterationCounter = 0;
-            int _userCounter = 0;
+            int iterationCounter = 0;
+            int userCounter = 0;
 
             foreach (ConnectionUser conGlobalUser in pGlobalUsers)
             {
-                _iterationCounter++;
-                _userCounter++;
+                iterationCounter++;
+                userCounter++;
 
-                if (_iterationCounter > 100)
+                if (iterationCounter > 100)
                 {
-                    _iterationCounter = 0;
+                    iterationCounter = 0;
                     Logger.Log("Cycling ODBC connection to release memory");
                     _dbFunctions.CycleDatabaseConnection();
                     GlobalItems.DumpHeapInfo();
-                    Logger.Log("Users added to CxN list:" + _userCounter);
+                    Logger.Log("Users added to CxN list:" + userCounter);
                 }
 
                 if (conGlobalUser.Alias.StartsWith("VPIM_"))
