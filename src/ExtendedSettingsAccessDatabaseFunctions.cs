@@ -1494,8 +1494,8 @@ namespace Calranex.Unity.Connection.ADListSyncher
         /// </summary>
         /// <param name="pConnectionServerName"></param>
         /// <param name="pConnectionDLAlias"></param>
-        /// <param name="pCxnPDLName"></param>
-        public static void UpdateScheduleSetNameToCxnPDLs(string pConnectionServerName, string pConnectionDLAlias, string pCxnPDLName)
+        /// <param name="pScheduleSetId"></param>
+        public static void UpdateScheduleSetNameToCxnPDLs(string pConnectionServerName, string pConnectionDLAlias, string pScheduleSetId)
         {
             if (_accessOleConnection == null || _accessOleConnection.State != ConnectionState.Open)
             {
@@ -1526,19 +1526,19 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 return;
             }
 
-            using (var dcInfooleOleDbCommand = new OleDbCommand())
+            using (var listPairingOleDbCommand = new OleDbCommand())
             {
-                dcInfooleOleDbCommand.Connection = _accessOleConnection;
-                dcInfooleOleDbCommand.CommandType = CommandType.Text;
+                listPairingOleDbCommand.Connection = _accessOleConnection;
+                listPairingOleDbCommand.CommandType = CommandType.Text;
                 // Positional binding: the value is bound to ScheduleSetID, then server, then
                 // alias, matching the SQL text.
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@ScheduleSetID", pCxnPDLName);
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@ConnectionServerName", pConnectionServerName);
-                dcInfooleOleDbCommand.Parameters.AddWithValue("@ConnectionDLAlias", pConnectionDLAlias);
-                dcInfooleOleDbCommand.CommandText = "UPDATE ListAssignments Set ScheduleSetID = @ScheduleSetID WHERE ServerName=@ConnectionServerName AND ConnectionDLAlias=@ConnectionDLAlias";
+                listPairingOleDbCommand.Parameters.AddWithValue("@ScheduleSetID", pScheduleSetId);
+                listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionServerName", pConnectionServerName);
+                listPairingOleDbCommand.Parameters.AddWithValue("@ConnectionDLAlias", pConnectionDLAlias);
+                listPairingOleDbCommand.CommandText = "UPDATE ListAssignments Set ScheduleSetID = @ScheduleSetID WHERE ServerName=@ConnectionServerName AND ConnectionDLAlias=@ConnectionDLAlias";
                 try
                 {
-                    dcInfooleOleDbCommand.ExecuteNonQuery();
+                    listPairingOleDbCommand.ExecuteNonQuery();
                 }
                 catch (Exception exception)
                 {

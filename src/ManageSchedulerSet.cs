@@ -71,33 +71,33 @@ namespace Calranex.Unity.Connection.ADListSyncher
             // prepare the sql and connection
             ExtendedSettingsAccessDatabaseFunctions.FillDataTable("Select la.ServerName,la.ConnectionDLObjectID, la.ConnectionDLAlias,la.ConnectionDLDisplayName, la.ADListDN,la.DomainController, la.ADListDisplayName, la.ScheduleSetID, ssn.ScheduleSetName from ListAssignments as la inner join ScheduleSetNameList as ssn on la.ScheduleSetID = ssn.ScheduleSetID where la.ServerName = '" + serverName + "'", out dtListAssociationSetData);
 
-            DataColumn c1 = new DataColumn { DataType = typeof(bool), ColumnName = "selected" };
-            this.dtListAssociationSetData.Columns.Add(c1);
+            DataColumn selectedColumn = new DataColumn { DataType = typeof(bool), ColumnName = "selected" };
+            this.dtListAssociationSetData.Columns.Add(selectedColumn);
             // The checkbox column is placed first in the table; the set combo added below comes
             // before the table's columns in the grid, so the click handlers look it up by name.
-            c1.SetOrdinal(0);// Position your column to your need
+            selectedColumn.SetOrdinal(0);// Position your column to your need
 
-            BindingSource source1 = new BindingSource();
-            source1.DataSource = dtListAssociationSetData;
+            BindingSource listAssociationSource = new BindingSource();
+            listAssociationSource.DataSource = dtListAssociationSetData;
 
-            System.Data.DataTable oldDT = new System.Data.DataTable();
-            ExtendedSettingsAccessDatabaseFunctions.FillDataTable("Select * from ScheduleSetNameList where ConnectionServerName='" + serverName + "'", out oldDT);
+            System.Data.DataTable setNameTable = new System.Data.DataTable();
+            ExtendedSettingsAccessDatabaseFunctions.FillDataTable("Select * from ScheduleSetNameList where ConnectionServerName='" + serverName + "'", out setNameTable);
 
-            System.Windows.Forms.DataGridViewComboBoxColumn column66 = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            column66.HeaderText = "Schedule Set Name";
+            System.Windows.Forms.DataGridViewComboBoxColumn setNameColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            setNameColumn.HeaderText = "Schedule Set Name";
             // The combo cell binds to the row's ScheduleSetID and shows the matching name from
             // this server's ScheduleSetNameList.
-            column66.DataPropertyName = "ScheduleSetID";
-            column66.ValueMember = "ScheduleSetID";
-            column66.DisplayMember = "ScheduleSetName";
+            setNameColumn.DataPropertyName = "ScheduleSetID";
+            setNameColumn.ValueMember = "ScheduleSetID";
+            setNameColumn.DisplayMember = "ScheduleSetName";
 
-            BindingSource dddsource = new BindingSource();
-            dddsource.DataSource = oldDT;
-            column66.DataSource = dddsource;
-            column66.Name = "SSetName";
-            this.dataGridUserSetData.Columns.Add(column66);
+            BindingSource setNameSource = new BindingSource();
+            setNameSource.DataSource = setNameTable;
+            setNameColumn.DataSource = setNameSource;
+            setNameColumn.Name = "SSetName";
+            this.dataGridUserSetData.Columns.Add(setNameColumn);
 
-            this.dataGridUserSetData.DataSource = source1;
+            this.dataGridUserSetData.DataSource = listAssociationSource;
 
             UpdateGridDisplay();
         }
@@ -202,7 +202,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
         /// </summary>
         private void buttonAddSSet_Click(object sender, System.EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.textBoxScheduleSetName.Text.ToString()) == true)
+            if (string.IsNullOrEmpty(this.textBoxScheduleSetName.Text) == true)
             {
                 MessageBox.Show("Please enter schedule set name", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -210,16 +210,16 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
             // The KeyPress handler blocks only typed spaces. This check also catches spaces that
             // arrive by paste.
-            if (this.textBoxScheduleSetName.Text.ToString().Contains(" ") == true)
+            if (this.textBoxScheduleSetName.Text.Contains(" ") == true)
             {
                 MessageBox.Show("Spaces are not allowed.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
             //check if the set name exists already
-            if (ExtendedSettingsAccessDatabaseFunctions.IsSSetExistsWithName(this.textBoxScheduleSetName.Text.ToString().Trim(), GlobalItems.CurrentConnectionServer.DatabaseServerName) == false)
+            if (ExtendedSettingsAccessDatabaseFunctions.IsSSetExistsWithName(this.textBoxScheduleSetName.Text.Trim(), GlobalItems.CurrentConnectionServer.DatabaseServerName) == false)
             {
-                if (ExtendedSettingsAccessDatabaseFunctions.AddScheduleSetName(this.textBoxScheduleSetName.Text.ToString().Trim(), GlobalItems.CurrentConnectionServer.DatabaseServerName) == false)
+                if (ExtendedSettingsAccessDatabaseFunctions.AddScheduleSetName(this.textBoxScheduleSetName.Text.Trim(), GlobalItems.CurrentConnectionServer.DatabaseServerName) == false)
                 {
                     MessageBox.Show("Unable to add new schedule set name.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.textBoxScheduleSetName.Text = string.Empty;
