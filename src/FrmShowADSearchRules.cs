@@ -89,7 +89,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
             }
         }
 
-        private void AddRuleSetToRichTextControl(String pRuleSet, ref RichTextBox pRichTExtBox)
+        private void AddRuleSetToRichTextControl(String pRuleSet, ref RichTextBox pRichTextBox)
         {
             // Each line of a set is one rule; a trailing newline gives an empty last rule that
             // still gets its own AND line.
@@ -98,10 +98,10 @@ namespace Calranex.Unity.Connection.ADListSyncher
             {
                 if (i > 0)
                 {
-                    pRichTExtBox.AppendText("\t" + "AND" + "\n");
+                    pRichTextBox.AppendText("\t" + "AND" + "\n");
                 }
 
-                pRichTExtBox.AppendText("\t" + rulesInRuleSet[i] + "\n");
+                pRichTextBox.AppendText("\t" + rulesInRuleSet[i] + "\n");
             }
         }
 

@@ -10,7 +10,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
     public class Page2_EditExistingListAssociations : FrmWizardPageBase
     {
-        #region whatever....
+        #region Default instance
         private static Page2_EditExistingListAssociations _defaultInstance;
 
         public Page2_EditExistingListAssociations()

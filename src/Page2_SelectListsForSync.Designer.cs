@@ -72,9 +72,9 @@ namespace Calranex.Unity.Connection.ADListSyncher {
             formPrev = Page1_MainForm.Default;
             formNext = Page5_Execute.Default;
             labelTitle.Text = "Select Existing List Associations To Syncronize";
-            System.Data.DataTable pConnectionDLs;
-            ExtendedSettingsAccessDatabaseFunctions.GetAllConnectionListsForServer(GlobalItems.CurrentConnectionServer.DatabaseServerName, out pConnectionDLs);
-            gridListPairings.DataSource = pConnectionDLs;
+            System.Data.DataTable dtConnectionDLs;
+            ExtendedSettingsAccessDatabaseFunctions.GetAllConnectionListsForServer(GlobalItems.CurrentConnectionServer.DatabaseServerName, out dtConnectionDLs);
+            gridListPairings.DataSource = dtConnectionDLs;
             UpdateGridDisplay();
         }
         private void UpdateGridDisplay() {

@@ -374,7 +374,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
             this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             this.Name = "Page3_SelectTargetConnectionList";
             this.Activated += new System.EventHandler(Page3_SelectTargetConnectionList_Activated);
-            this.Load += new System.EventHandler(Form1_Load);
+            this.Load += new System.EventHandler(Page3_SelectTargetConnectionList_Load);
             this.Controls.SetChildIndex(this.UltraTabControl1, 0);
             this.UltraTabPageControl1.ResumeLayout(false);
             this.UltraTabPageControl1.PerformLayout();

@@ -39,7 +39,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
             _defaultInstance = null;
         }
 
-        public void Form1_Load(object sender, EventArgs e) {
+        public void Page3_SelectTargetConnectionList_Load(object sender, EventArgs e) {
             try {
                 labelTitle.Text = "Select Target Connection Distribution List";
                 // Wizard navigation: this page sits between the AD list page and the directory
@@ -128,7 +128,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
         /// <param name="e"></param>
         private void buttonNewDLCreate_Click(object sender, EventArgs e) {
             IfxDataReader dr = null;
-            string strOp;
+            string strNewListObjectId;
             string partitionId;
             DbFetchResult dbFetch;
             if (textNewDLAlias.Text.Length == 0) {
@@ -210,16 +210,16 @@ namespace Calranex.Unity.Connection.ADListSyncher {
             // created with no extension.
             if (!string.IsNullOrEmpty(textNewDLExtension.Text.Trim()))
                 GlobalItems.CurrentConnectionServer.DatabaseFunctions.AddCommandParam("pDTMFAccessID", IfxType.VarChar, textNewDLExtension.Text.QuerySafe());
-            // strOp receives the new list's object id. An empty string counts as failure even when
-            // the call itself succeeded.
-            dbFetch = GlobalItems.CurrentConnectionServer.DatabaseFunctions.ExecuteProc(out strOp);
+            // strNewListObjectId receives the new list's object id. An empty string counts as
+            // failure even when the call itself succeeded.
+            dbFetch = GlobalItems.CurrentConnectionServer.DatabaseFunctions.ExecuteProc(out strNewListObjectId);
             if (!dbFetch.Successful)
                 MessageBox.Show("Distribution list failed to create:" + dbFetch.ErrorDetails);
-            else if (strOp.Length == 0)
+            else if (strNewListObjectId.Length == 0)
                 MessageBox.Show("ObjectID not returned from the distribution creation stored procedure - try creating the DL in the web administration interface instead.");
             else {
                 // Storing the id here is what lets bOKToProceed accept the new-list path.
-                textNewDLObjectId.Text = strOp;
+                textNewDLObjectId.Text = strNewListObjectId;
                 buttonNext.Enabled = true;
                 buttonNewDLCreate.Enabled = false;
                 MessageBox.Show("Distribution list created.");

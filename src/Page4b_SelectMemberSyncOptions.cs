@@ -76,13 +76,13 @@ namespace Calranex.Unity.Connection.ADListSyncher
             // Single quotes in the ID are doubled so the value stays inside the SQL string
             // literal; a null ID becomes an empty string rather than throwing.
             sSQL = "SELECT AllowContacts FROM vw_distributionlist where ObjectId ='" + (_TargetConnectionListObjectID ?? "").Replace("'", "''") + "'";
-            System.Data.DataSet MyHarvestData;
-            if (GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataSetBlocking(sSQL, out MyHarvestData).Successful)
+            System.Data.DataSet dsDistributionList;
+            if (GlobalItems.CurrentConnectionServer.DatabaseFunctions.FillDataSetBlocking(sSQL, out dsDistributionList).Successful)
             {
                 // Only the first row is read; an empty result throws here and is caught by the
                 // Load handler, leaving contact options at their designer state (disabled) and
                 // skipping the defaults below.
-                if (MyHarvestData.Tables[0].Rows[0][0].ToString() == "0")
+                if (dsDistributionList.Tables[0].Rows[0][0].ToString() == "0")
                 {
                     radioIncludeContactsMemberOnly.Enabled = false;
                     radioIncludeUserAndContactsBoth.Enabled = false;

@@ -17,12 +17,12 @@ namespace Calranex.Unity.Connection.ADListSyncher {
         private void buttonCreateScheduler_Click(object sender, EventArgs e) {
             // With no sets loaded, the selection is null and the warning below is shown.
             if (comboBoxSSetNames.SelectedItem != null && !string.IsNullOrEmpty(comboBoxSSetNames.SelectedItem.ToString())) {
-                Calranex.Utility.Scheduler mySMAScheduler = null;
+                Calranex.Utility.Scheduler taskScheduler = null;
 
                 try {
                     // If construction throws, the handler returns before the command line is
                     // built, so no manual instructions are shown.
-                    mySMAScheduler = new Calranex.Utility.Scheduler(GlobalItems.CurrentConnectionServer.DatabaseServerName, Logger.ApplicationName,
+                    taskScheduler = new Calranex.Utility.Scheduler(GlobalItems.CurrentConnectionServer.DatabaseServerName, Logger.ApplicationName,
                         "Scheduled AD List Synch");
                 } catch (Exception ex) {
                     Logger.Log("(error) creating scheduler instance:" + ex, true, true, false, false, false, false, false);
@@ -48,7 +48,7 @@ namespace Calranex.Unity.Connection.ADListSyncher {
                 Logger.Log("    Description:" + description, true, true, false, false, false, false, false);
 
                 try {
-                    if (mySMAScheduler.ScheduleNewTask(pathToEXE, paramsText, description, true)) {
+                    if (taskScheduler.ScheduleNewTask(pathToEXE, paramsText, description, true)) {
                         MessageBox.Show("Task scheduled");
                     } else {
                         MessageBox.Show("Task not scheduled");
