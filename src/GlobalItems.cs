@@ -49,10 +49,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
 
             try
             {
-                System.Diagnostics.Process p = System.Diagnostics.Process.GetCurrentProcess();
                 // Killing the process ends it at once, skipping any remaining form closing and
                 // finalizers.
-                p.Kill();
+                Process.GetCurrentProcess().Kill();
             }
             catch (Exception ex)
             {

@@ -152,12 +152,9 @@ namespace Calranex.Unity.Connection.ADListSyncher
         {
             // A newly added selected column holds DBNull in every row, which never equals true, so
             // rows that were never clicked count as unselected.
-            bool returnVal =
-              (from DataGridViewRow oRow in this.dataGridUserSetData.Rows
-               where oRow.Cells["selected"].Value.Equals(true)
-               select oRow).Any();
-
-            return returnVal;
+            return (from DataGridViewRow oRow in this.dataGridUserSetData.Rows
+                    where oRow.Cells["selected"].Value.Equals(true)
+                    select oRow).Any();
         }
 
         #region Events

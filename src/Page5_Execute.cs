@@ -643,9 +643,6 @@ namespace Calranex.Unity.Connection.ADListSyncher
         private void MenuSaveSettings_Click(System.Object sender, System.EventArgs e)
         {
             //Save settings items for a scheduled copy
-            MembershipSyncMode ThisSyncMode = Page4b_SelectMemberSyncOptions.Default.SyncMode;
-            MembershipType ThisMemberType = Page4b_SelectMemberSyncOptions.Default.MemberType;
-
             ExtendedSettingsAccessDatabaseFunctions.AddListParingInfo(
                 GlobalItems.CurrentConnectionServer.DatabaseServerName,
                 Page2_SelectAdList.Default.DomainController,
@@ -654,8 +651,8 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 Page3_SelectTargetConnectionList.Default.ConnectionListObjectId,
                 Page3_SelectTargetConnectionList.Default.ConnectionListAlias,
                 Page3_SelectTargetConnectionList.Default.ConnectionListDisplayName,
-                ThisSyncMode,
-                ThisMemberType,
+                Page4b_SelectMemberSyncOptions.Default.SyncMode,
+                Page4b_SelectMemberSyncOptions.Default.MemberType,
                 GlobalItems.ScheduleSetId);
 
             MessageBox.Show("Settings saved");
