@@ -41,7 +41,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 this.buttonOptions = new System.Windows.Forms.Button();
                 this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
                 this.menuScheduledRunOptions = new System.Windows.Forms.ToolStripMenuItem();
-                this.menuScheduledOptionsScheduleBackup = new System.Windows.Forms.ToolStripMenuItem();
+                this.menuScheduledOptionsScheduleSync = new System.Windows.Forms.ToolStripMenuItem();
                 this.manageScheduleSetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.scheduleSyncForScheduleSetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.menuScheduledOptionsEmailNotifications = new System.Windows.Forms.ToolStripMenuItem();
@@ -128,20 +128,20 @@ namespace Calranex.Unity.Connection.ADListSyncher
                 // menuScheduledRunOptions
                 // 
                 this.menuScheduledRunOptions.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                            this.menuScheduledOptionsScheduleBackup,
+                            this.menuScheduledOptionsScheduleSync,
                             this.menuScheduledOptionsEmailNotifications});
                 this.menuScheduledRunOptions.Name = "menuScheduledRunOptions";
                 this.menuScheduledRunOptions.Size = new System.Drawing.Size(241, 22);
                 this.menuScheduledRunOptions.Text = "Scheduled Run Options";
                 // 
-                // menuScheduledOptionsScheduleBackup
+                // menuScheduledOptionsScheduleSync
                 // 
-                this.menuScheduledOptionsScheduleBackup.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.menuScheduledOptionsScheduleSync.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                             this.manageScheduleSetToolStripMenuItem,
                             this.scheduleSyncForScheduleSetToolStripMenuItem});
-                this.menuScheduledOptionsScheduleBackup.Name = "menuScheduledOptionsScheduleBackup";
-                this.menuScheduledOptionsScheduleBackup.Size = new System.Drawing.Size(225, 22);
-                this.menuScheduledOptionsScheduleBackup.Text = "Schedule Sync";
+                this.menuScheduledOptionsScheduleSync.Name = "menuScheduledOptionsScheduleSync";
+                this.menuScheduledOptionsScheduleSync.Size = new System.Drawing.Size(225, 22);
+                this.menuScheduledOptionsScheduleSync.Text = "Schedule Sync";
                 // 
                 // manageScheduleSetToolStripMenuItem
                 // 
@@ -277,7 +277,7 @@ namespace Calranex.Unity.Connection.ADListSyncher
             internal System.Windows.Forms.Button buttonOptions;
             private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
             private System.Windows.Forms.ToolStripMenuItem menuScheduledRunOptions;
-            private System.Windows.Forms.ToolStripMenuItem menuScheduledOptionsScheduleBackup;
+            private System.Windows.Forms.ToolStripMenuItem menuScheduledOptionsScheduleSync;
             private System.Windows.Forms.ToolStripMenuItem menuScheduledOptionsEmailNotifications;
             private System.Windows.Forms.ToolStripMenuItem menuDebugMode;
             private System.Windows.Forms.ToolStripMenuItem menuPriority;
