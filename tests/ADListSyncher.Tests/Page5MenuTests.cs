@@ -40,10 +40,7 @@ namespace ADListSyncher.Tests
                     Ui.Field<CheckBox>(dialog, "checkNotificationEnabled").Checked = true;
                     Ui.Field<CheckBox>(dialog, "checkUseSsl").Checked = true;
                     refused = Ui.Answering(DialogResult.OK, () => Ui.Click(dialog, "ButtonSave_Click"));
-                    string s1, s2, s3, s4, s5, s6;
-                    int port;
-                    bool b1, b2;
-                    ExtendedSettingsAccessDatabaseFunctions.GetEmailNotificationSettings(out s1, out storedAfterRefusal, out s2, out port, out s3, out s4, out s5, out b1, out b2);
+                    ExtendedSettingsAccessDatabaseFunctions.GetEmailNotificationSettings(out _, out storedAfterRefusal, out _, out _, out _, out _, out _, out _, out _);
                     type("textSmtpPort", "2525");
                     Ui.Click(dialog, "ButtonSave_Click");
                 }));
